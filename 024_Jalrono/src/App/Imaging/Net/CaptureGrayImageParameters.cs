@@ -1,0 +1,16 @@
+namespace App.Imaging.Net
+{
+    using App.Imaging.Net.Params;
+    using App.Native.Net;
+
+    class CaptureGrayImageParameters : IParameters<ECaptureGrayImage>
+    {
+        unsafe CaptureGrayParametersNative* m_pxParameters;
+
+        public unsafe CaptureGrayImageParameters(CCaptureGrayImage* pxNative)
+        {
+            // The native parameter set is built once, here, from the capture pointer passed in.
+            m_pxParameters = Module1.CreateCaptureGrayParameters((CaptureGrayImageNative*)pxNative);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace App.Imaging.Net
+{
+    using App.Imaging.Net.Params;
+    using App.Native.Net;
+
+    class CudaComputeParameters : IParameters<ECudaCompute>
+    {
+        unsafe CudaComputeParametersNative* m_pxParameters;
+
+        public unsafe CudaComputeParameters(CCudaCompute* pxNative)
+        {
+            // The native parameter set is built once, here, from the compute pointer.
+            m_pxParameters = Module1.CreateCudaComputeParameters((CudaComputeNative*)pxNative);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace App.Imaging.Net
+{
+    using App.Imaging.Net.Params;
+    using App.Native.Net;
+
+    class MetricCalibrationParameters : IParameters<EMetricCalib>
+    {
+        unsafe MetricCalibrationParametersNative* m_pxParameters;
+
+        public unsafe MetricCalibrationParameters(CMetricCalibration* pxNative)
+        {
+            // The native parameter set is built once, here, from the calibration pointer.
+            m_pxParameters = Module1.CreateMetricCalibrationParameters((MetricCalibrationNative*)pxNative);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.ExceptionServices;
+
+namespace App.Imaging.Net
+{
+    using App.Imaging.Net.Params;
+    using App.Native.Net;
+
+    class MlaCalibrationParameters : IParameters<EMlaCalib>
+    {
+        unsafe MlaCalibrationParametersNative* m_pxParameters;
+
+        public unsafe MlaCalibrationParameters(CMlaCalibration* pxNative)
+        {
+            // The native parameter set is built once, here, from the calibration pointer passed
+            // in.
+            m_pxParameters = Module1.CreateMlaCalibrationParameters((MlaCalibrationNative*)pxNative);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using Jalrono.LFR.Net.Params;
+using Jalrono.Net;
+using Jalrono.LFR.ParticleDetection;
+
+namespace Jalrono.LFR.Net
+{
+}

@@ -1,0 +1,9 @@
+namespace Jalrono.LFR.Net.Interfaces
+{
+    public enum ECamera
+    {
+        None,
+
+        IPCamera,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Jalrono.LFR.Net.Interfaces
+{
+    public enum EDepthCorrectionCreator
+    {
+        None,
+    }
+}

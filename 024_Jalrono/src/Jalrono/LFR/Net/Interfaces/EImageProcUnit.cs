@@ -1,0 +1,7 @@
+namespace Jalrono.LFR.Net.Interfaces
+{
+    public enum EImageProcUnit
+    {
+        None
+    }
+}

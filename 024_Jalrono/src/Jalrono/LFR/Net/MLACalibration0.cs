@@ -1,0 +1,6 @@
+using Jalrono.LFR.Net.Params;
+using Jalrono.Net;
+
+namespace Jalrono.LFR.Net
+{
+}

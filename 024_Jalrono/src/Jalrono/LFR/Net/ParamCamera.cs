@@ -1,0 +1,7 @@
+using Jalrono.Net;
+using Jalrono.LFR.Net;
+using Jalrono.LFR.Net.Params;
+
+namespace Jalrono.LFR.Net
+{
+}

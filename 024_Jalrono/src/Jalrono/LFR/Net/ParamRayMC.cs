@@ -1,0 +1,5 @@
+using Jalrono.Net;
+
+namespace Jalrono.LFR.Net
+{
+}

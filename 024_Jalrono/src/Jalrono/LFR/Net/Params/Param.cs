@@ -1,0 +1,3 @@
+namespace Jalrono.LFR.Net.Params 
+{
+}

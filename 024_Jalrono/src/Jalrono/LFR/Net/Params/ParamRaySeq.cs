@@ -1,0 +1,6 @@
+using Jalrono.Net;
+using Jalrono.LFR.Net.Params;
+
+namespace Jalrono.LFR.Net.Params
+{
+}

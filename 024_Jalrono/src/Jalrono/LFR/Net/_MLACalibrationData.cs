@@ -1,0 +1,9 @@
+using Jalrono.LFR.Net.Params;
+using Jalrono.Net;
+using Jalrono.LFR.Net;
+using Jalrono.LFR.Net.Calibration;
+using Jalrono.LFR.ParticleDetection;
+
+namespace Jalrono.LFR.Net
+{
+}
