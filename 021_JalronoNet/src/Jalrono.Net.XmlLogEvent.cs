@@ -103,6 +103,16 @@ namespace Jalrono.Net
 			set { SetDataString("result", value); }
 		}
 
+		public void SetDateTime(DateTime dtValue)
+		{
+			Day = dtValue.Day;
+			Month = dtValue.Month;
+			Year = dtValue.Year;
+			Hour = dtValue.Hour;
+			Minute = dtValue.Minute;
+			Second = dtValue.Second;
+		}
+
 		/// <summary>
 		/// Copies every field value into xTrg's currently selected node. Both objects must already
 		/// point at an event node; the nodes themselves are never cloned.

@@ -7,6 +7,8 @@ using Jalrono.Net.ValueMap;
 
 namespace Jalrono.Net
 {
+    public delegate void PropertyEventHandler(Property theProp);
+
     public class Property
     {
         public Property(string sName, bool bReadOnly, bool bActive, bool bAvailable, PropertyEventHandler OnPropChanged)

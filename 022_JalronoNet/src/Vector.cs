@@ -120,7 +120,7 @@ namespace Jalrono.Net
     /// </summary>
     public static double Length(Vector2D vA)
     {
-      return Math.Sqrt((vA.X * vA.X) + (vA.Y * vA.Y));
+      return System.Math.Sqrt((vA.X * vA.X) + (vA.Y * vA.Y));
     }
 
     public static double Distance(Vector2D vA, Vector2D vB)
@@ -259,7 +259,7 @@ namespace Jalrono.Net
     /// </summary>
     public static double Length(Vector3D vA)
     {
-      return Math.Sqrt((vA.X * vA.X) + (vA.Y * vA.Y) + (vA.Z * vA.Z));
+      return System.Math.Sqrt((vA.X * vA.X) + (vA.Y * vA.Y) + (vA.Z * vA.Z));
     }
 
     public static double Distance(Vector3D vA, Vector3D vB)
@@ -409,7 +409,7 @@ namespace Jalrono.Net
     /// </summary>
     public static double Length(Vector4D vA)
     {
-      return Math.Sqrt((vA.X * vA.X) + (vA.Y * vA.Y) + (vA.Z * vA.Z) + (vA.W * vA.W));
+      return System.Math.Sqrt((vA.X * vA.X) + (vA.Y * vA.Y) + (vA.Z * vA.Z) + (vA.W * vA.W));
     }
 
     public static double Distance(Vector4D vA, Vector4D vB)

@@ -4,6 +4,7 @@ namespace Jalrono.Net {
     using System.Globalization;
     using System.Runtime.InteropServices;
     using System.Xml;
+    using EUnit = Jalrono.NET.EUnit;
 
     /// <summary>
     /// Wraps one selected element, named RootName, among repeated sibling records in a shared
@@ -12,7 +13,7 @@ namespace Jalrono.Net {
     /// </summary>
     public class XmlDataBase {
         protected NumberFormatInfo m_xNFI;
-        protected XmlDocument m_xmlDoc;
+        protected internal XmlDocument m_xmlDoc;
         protected XmlElement m_xmlRoot;
         protected string m_sRootName;
         protected int m_iSelectedIndex;
@@ -534,7 +535,7 @@ namespace Jalrono.Net {
         /// <summary>
         /// Hook called whenever a document is assigned, before any element is selected.
         /// </summary>
-        protected virtual void OnNewDocument() {
+        protected internal virtual void OnNewDocument() {
         }
 
         /// <summary>
@@ -861,7 +862,7 @@ namespace Jalrono.Net {
             }
         }
 
-        protected void SetDataBool(string sXPath, [MarshalAs(UnmanagedType.U1)] bool bValue) {
+        protected internal void SetDataBool(string sXPath, [MarshalAs(UnmanagedType.U1)] bool bValue) {
             string str;
             XmlElement element2;
             object[] objArray1;
@@ -993,7 +994,7 @@ namespace Jalrono.Net {
             }
         }
 
-        protected void SetDataString(string sXPath, string sValue) {
+        protected internal void SetDataString(string sXPath, string sValue) {
             object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {

@@ -49,7 +49,7 @@ namespace Jalrono.Net
 			return new XmlLog();
 		}
 
-		protected override void OnNewDocument()
+		protected internal override void OnNewDocument()
 		{
 			// The event must point at the same document before creating nodes, or its elements
 			// would belong to a different document.

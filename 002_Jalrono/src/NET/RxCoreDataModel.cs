@@ -20,6 +20,7 @@ namespace Jalrono.NET
         Nanometer = 2,
         Picometer = 1,
         None = 0,
+        Unknown = -1,
     }
 
     public delegate void PropertyEventHandler(Property theProp);

@@ -139,6 +139,18 @@ namespace Jalrono.NET
 
 				return m_iSelectedIndex;
 			}
+			set
+			{
+				if (value < 0) m_xmlRoot = null;
+				else
+				{
+					if (m_xmlRoot == null || m_xmlRoot.ParentNode == null) throw new ExXmlInvalidElement();
+					XmlNodeList xmlNodeList = m_xmlRoot.ParentNode.SelectNodes(m_sRootName);
+					if (xmlNodeList == null || value >= xmlNodeList.Count) throw new ExXmlInvalidElement();
+					m_xmlRoot = (XmlElement)xmlNodeList[value];
+				}
+				OnNewRootSelected();
+			}
 		}
 		//-------------------
 		// GetElementList

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Media.Imaging;
 using Jalrono.InteropNet.Runtime28;
+using EImageCodec = Jalrono.NET.DIO.EImageCodec;
 
 namespace Jalrono.Net.DIO
 {
