@@ -112,5 +112,10 @@ namespace Jalrono.Net.Network
 			[return: MarshalAs(UnmanagedType.U1)]
 			get { return _Firewall_Status(4); }
 		}
+
+		private bool _Firewall_Status(int iProfile)
+		{
+			return FilterBindings.IsFirewallOn(iProfile);
+		}
 	}
 }

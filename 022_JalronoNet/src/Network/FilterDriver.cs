@@ -51,6 +51,7 @@ namespace Jalrono.Net.Network
     public bool Active
     {
       get { return _IsActive(); }
+      set { FilterBindings.SetActive(m_sNetworkInterfaceID, m_sIDName, value); }
     }
 
     public bool Installed
@@ -69,9 +70,16 @@ namespace Jalrono.Net.Network
     {      
     }
 
-    /// <summary>
-    /// Stored but not read by any member in this class.
-    /// </summary>
+    private bool _IsActive()
+    {
+      return FilterBindings.IsActive(m_sNetworkInterfaceID, m_sIDName);
+    }
+
+    private bool _IsInstalled()
+    {
+      return FilterBindings.Installed.ContainsKey(m_sIDName);
+    }
+
     private string m_sNetworkInterfaceID;
     private string m_sIDName;
     private string m_sDescription;
