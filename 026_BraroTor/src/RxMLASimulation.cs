@@ -283,7 +283,7 @@ namespace BraroTor
     protected override bool OnCreate() {
       string sUnitID_MM;
 
-      sUnitID_MM = Unit.ToID( EUnit.MILLIMETER );
+      sUnitID_MM = Unit.ToID( EUnit.Millimeter );
 
       // -----------------
       AddChildNode( m_xmlRoot, "id", "MLA ID" );

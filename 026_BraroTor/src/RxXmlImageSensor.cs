@@ -172,8 +172,8 @@ namespace BraroTor
       XmlNode xmlActiveSize, xmlSizeF;
       XmlNode xmlSensorDist;
 
-      sUnitID_MM = Unit.ToID( EUnit.MILLIMETER );
-      sUnitID_PIX = Unit.ToID( EUnit.PIXEL );
+      sUnitID_MM = Unit.ToID( EUnit.Millimeter );
+      sUnitID_PIX = Unit.ToID( EUnit.Pixel );
 
       AddChildNode( m_xmlRoot, "id", "Sensor ID" );
       AddChildNode( m_xmlRoot, "name", "Sensor Name" );

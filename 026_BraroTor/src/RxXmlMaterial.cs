@@ -88,7 +88,7 @@ namespace BraroTor {
       string sUnitID;
       XmlNode xmlRefIdx, xmlRefIdxWaveL;
 
-      sUnitID = Unit.ToID( EUnit.NANOMETER );
+      sUnitID = Unit.ToID( EUnit.Nanometer );
 
       AddChildNode( m_xmlRoot, "id", "Material ID" );
       AddChildNode( m_xmlRoot, "name", "Material Name" );

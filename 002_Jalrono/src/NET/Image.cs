@@ -68,6 +68,26 @@ public class ImageFormat
     eDataType = 0;
   }
 
+  public Int32 GetBytesPerPixel()
+  {
+    Int32 iComp = 0, iSize = 0;
+    switch (ePixelType)
+    {
+      case EPixelType.Lum: case EPixelType.BayerRG: case EPixelType.BayerBG: case EPixelType.BayerGR: case EPixelType.BayerGB: iComp = 1; break;
+      case EPixelType.LumA: iComp = 2; break;
+      case EPixelType.RGB: case EPixelType.BGR: iComp = 3; break;
+      case EPixelType.RGBA: case EPixelType.BGRA: iComp = 4; break;
+    }
+    switch (eDataType)
+    {
+      case EDataType.Byte: case EDataType.UByte: iSize = 1; break;
+      case EDataType.Short: case EDataType.UShort: iSize = 2; break;
+      case EDataType.Int: case EDataType.UInt: case EDataType.Float: iSize = 4; break;
+      case EDataType.Double: iSize = 8; break;
+    }
+    return iComp * iSize;
+  }
+
   /// <summary>
   /// Compares the fields one by one. It does not override Object.Equals, so collections and ==
   /// still use reference equality.
@@ -250,6 +270,16 @@ public partial class Conv
     // Makes a Bitmap copy that is never disposed.
     return ToImage(new System.Drawing.Bitmap(img));
   }
+  public static unsafe Image ToImage(System.Drawing.Bitmap bmp)
+  {
+    Image xImg = new Image();
+    xImg.Create(bmp.Width, bmp.Height, EPixelType.BGRA, EDataType.UByte);
+    System.Drawing.Imaging.BitmapData xData = bmp.LockBits(new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+    for (Int32 y = 0; y < bmp.Height; y++)
+      Buffer.MemoryCopy((byte*)xData.Scan0 + y * xData.Stride, (byte*)xImg.GetDataPtr() + y * bmp.Width * 4, bmp.Width * 4, bmp.Width * 4);
+    bmp.UnlockBits(xData);
+    return xImg;
+  }
   public static PixelFormat ToPixelFormat(System.Windows.Media.PixelFormat SFormat)
   {
     PixelFormat xFormat = new PixelFormat();
@@ -262,17 +292,17 @@ public partial class Conv
     if (SFormat.Equals(PixelFormats.Gray8))
     {
        xFormat.eDataType = EDataType.UByte;
-       xFormat.ePixelType = EPixelType.Luminance;
+       xFormat.ePixelType = EPixelType.Lum;
     }
     else if (SFormat.Equals(PixelFormats.Gray16))
     {
        xFormat.eDataType = EDataType.UShort;
-       xFormat.ePixelType = EPixelType.Luminance;
+       xFormat.ePixelType = EPixelType.Lum;
     }
     else if (SFormat.Equals(PixelFormats.Gray32Float))
     {
        xFormat.eDataType = EDataType.Float;
-       xFormat.ePixelType = EPixelType.Luminance;
+       xFormat.ePixelType = EPixelType.Lum;
     }
     else if (SFormat.Equals(PixelFormats.Bgr24))
     {
@@ -333,7 +363,7 @@ public partial class Conv
         switch(ePixelType)
         {
           case EPixelType.RGB  : return PixelFormats.Rgb24;
-          case EPixelType.Luminance : return PixelFormats.Gray8;
+          case EPixelType.Lum : return PixelFormats.Gray8;
           case EPixelType.BGR  : return PixelFormats.Bgr24;
           case EPixelType.BGRA : return PixelFormats.Bgra32;
         }
@@ -344,7 +374,7 @@ public partial class Conv
         {
           case EPixelType.RGB  : return PixelFormats.Rgb48;
           case EPixelType.RGBA : return PixelFormats.Rgba64;
-          case EPixelType.Luminance : return PixelFormats.Gray16;
+          case EPixelType.Lum : return PixelFormats.Gray16;
         }
         break;
 
@@ -352,7 +382,7 @@ public partial class Conv
         switch(ePixelType)
         {
           case EPixelType.RGBA : return PixelFormats.Rgb128Float;
-          case EPixelType.Luminance : return PixelFormats.Gray32Float;
+          case EPixelType.Lum : return PixelFormats.Gray32Float;
         }
         break;
     }

@@ -11,7 +11,7 @@ namespace Jalrono.NET
 	{
 		public unsafe ImageMoniker()
 		{
-			m_xFormat = new ImageFormat(0, 0, Jalrono.InteropNet.Runtime28.EPixelType.ePixelTypeNone, Jalrono.InteropNet.Runtime28.EDataType.eDataTypeNone);
+			m_xFormat = new ImageFormat(0, 0, Jalrono.InteropNet.Runtime28.EPixelType.None, Jalrono.InteropNet.Runtime28.EDataType.Void);
 			m_pvData = null;
 		}
 
@@ -31,8 +31,8 @@ namespace Jalrono.NET
 				{
 					xTempFormat.iWidth = 0;
 					m_xFormat.iHeight = 0;
-					m_xFormat.ePixelType = Jalrono.InteropNet.Runtime28.EPixelType.ePixelTypeNone;
-					m_xFormat.eDataType = Jalrono.InteropNet.Runtime28.EDataType.eDataTypeNone;
+					m_xFormat.ePixelType = Jalrono.InteropNet.Runtime28.EPixelType.None;
+					m_xFormat.eDataType = Jalrono.InteropNet.Runtime28.EDataType.Void;
 
 					return false;
 				}
@@ -58,8 +58,8 @@ namespace Jalrono.NET
 		{
 			m_xFormat.iWidth = 0;
 			m_xFormat.iHeight = 0;
-			m_xFormat.ePixelType = Jalrono.InteropNet.Runtime28.EPixelType.ePixelTypeNone;
-			m_xFormat.eDataType = Jalrono.InteropNet.Runtime28.EDataType.eDataTypeNone;
+			m_xFormat.ePixelType = Jalrono.InteropNet.Runtime28.EPixelType.None;
+			m_xFormat.eDataType = Jalrono.InteropNet.Runtime28.EDataType.Void;
 			m_pvData = null;
 
 			return true;

@@ -300,7 +300,7 @@ namespace Jalrono.NET
 		{
 			// Moves the event selection along with the log root.
 			if (m_xmlRoot == null) m_xEvent.SelectedIndex = -1;
-			else m_xEvent.SelectedIndex = 0;
+			else m_xEvent.SelectInParent(m_xmlRoot);
 
 			return true;
 		}

@@ -49,6 +49,13 @@ namespace Jalrono.NET.ValueMap
 	/// </summary>
 	public class Linear<T> : Identity where T : IConvertible
 	{
+		public Linear(T tIMin, T tIMax, T tEMin, T tEMax)
+		{
+			m_dIMin = Convert.ToDouble(tIMin); m_dIMax = Convert.ToDouble(tIMax);
+			m_dEMin = Convert.ToDouble(tEMin); m_dEMax = Convert.ToDouble(tEMax);
+			m_dFactorE2I = (m_dIMax - m_dIMin) / (m_dEMax - m_dEMin);
+		}
+
 		public override object MapToIntern(object oValue)
 		{
 			double dVal = Convert.ToDouble((T)oValue);
