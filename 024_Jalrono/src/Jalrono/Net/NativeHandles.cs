@@ -74,11 +74,15 @@ namespace Jalrono.Net
     public class CudaDataImagesHandle
     {
         protected unsafe Jalrono.LFR.ICudaDataImages* m_pxNative;
+
+        public unsafe CudaDataImagesHandle(Jalrono.LFR.ICudaDataImages* pxNative) { m_pxNative = pxNative; }
     }
 
     public class CudaDataTexturesHandle
     {
         protected unsafe Jalrono.LFR.ICudaDataTextures* m_pxNative;
+
+        public unsafe CudaDataTexturesHandle(Jalrono.LFR.ICudaDataTextures* pxNative) { m_pxNative = pxNative; }
     }
 
     public class IpCameraHandle

@@ -1,9 +1,11 @@
 namespace App.Imaging.Net
 {
-    using App.Imaging.Net.Params;
+    using Jalrono.LFR;
+    using Jalrono.LFR.Net;
+    using Jalrono.LFR.Net.Params;
     using App.Native.Net;
 
-    class CaptureGrayImageParameters : IParameters<ECaptureGrayImage>
+    class CaptureGrayImageParameters : Parameters<ECaptureGrayImage>, IParameters<ECaptureGrayImage>
     {
         unsafe CaptureGrayParametersNative* m_pxParameters;
 

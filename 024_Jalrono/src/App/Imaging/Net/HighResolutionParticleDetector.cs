@@ -3,7 +3,8 @@ using System.Runtime.ExceptionServices;
 
 namespace App.Imaging.Net
 {
-    using App.Imaging.Net.Params;
+    using Jalrono.LFR.Net;
+    using Jalrono.LFR.Net.Params;
     using App.Native.Net;
 
     class HighResolutionParticleDetector : NativeObject

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 namespace App.Imaging.Net
 {
     using App.Native.Net;
+    using Jalrono.Net;
 
     public class ICudaDataTextures : CudaDataTexturesHandle, IDisposable
     {

@@ -2,10 +2,12 @@ using System.Runtime.ExceptionServices;
 
 namespace App.Imaging.Net
 {
-    using App.Imaging.Net.Params;
+    using Jalrono.LFR;
+    using Jalrono.LFR.Net;
+    using Jalrono.LFR.Net.Params;
     using App.Native.Net;
 
-    class MlaCalibrationParameters : IParameters<EMlaCalib>
+    class MlaCalibrationParameters : Parameters<EMlaCalib>, IParameters<EMlaCalib>
     {
         unsafe MlaCalibrationParametersNative* m_pxParameters;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
+using Jalrono.Net;
 
 namespace App.Native.Net
 {

@@ -8,4 +8,16 @@ namespace Jalrono.LFR.Net
                                                 int iValue,
                                                 ulong nTaskUID,
                                                 CancelFlag xCancelFlag );
+
+    /// <summary>
+    /// Setting Cancel writes through to the native task's cancel flag.
+    /// </summary>
+    public unsafe class CancelFlag
+    {
+        private readonly bool* m_pbCancel;
+
+        internal CancelFlag( bool* pbCancel ) { m_pbCancel = pbCancel; }
+
+        public bool Cancel { get { return *m_pbCancel; } set { *m_pbCancel = value; } }
+    }
 }

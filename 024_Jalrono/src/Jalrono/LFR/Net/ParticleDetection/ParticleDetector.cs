@@ -3,6 +3,10 @@ using System.Runtime.InteropServices;
 
 namespace Jalrono.LFR.Net.ParticleDetection
 {
+    public class Ellipses2D
+    {
+    }
+
     /// <summary>
     /// The three scaled virtual-space coordinates are added on top of the members inherited from
     /// Ellipses2D.

@@ -1,0 +1,2 @@
+namespace Jalrono.LFR.Net.Calibration { }
+namespace Jalrono.LFR.Net.Options { }
