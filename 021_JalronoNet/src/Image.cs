@@ -101,8 +101,8 @@ namespace Jalrono.Net
         {
             m_iWidth = 0;
             m_iHeight = 0;
-            m_ePixelType = EPixelType.EPixelTypeUndefined;
-            m_eDataType = EDataType.EDataTypeUndefined;
+            m_ePixelType = EPixelType.None;
+            m_eDataType = EDataType.Void;
         }
 
         public override string ToString()
@@ -147,24 +147,6 @@ namespace Jalrono.Net
         {
             return (ePixelType == PixelType && eDataType == DataType);
         }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool Normalize()
-        {
-            return NativeMethods.CRxImageNormalize(m_pxImageNative);
-        }
-
-        public unsafe void SetZero()
-        {
-            NativeMethods.CRxImageSetZero(m_pxImageNative);
-        }
-
-        public virtual unsafe CRxImage* GetNativeImage()
-        {
-            return m_pxImageNative;
-        }
-
-        private unsafe CRxImage* m_pxImageNative;
 
         public virtual XmlSchema GetSchema() { return null; }
 

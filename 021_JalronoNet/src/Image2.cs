@@ -11,9 +11,10 @@ namespace Jalrono.Net
 
         #region Construction / Destruction
 
-        private void Destroy()
+        public virtual bool Destroy()
         {
             Dispose_Impl();
+            return true;
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -65,6 +65,16 @@ namespace Jalrono.Net
 			}
 		}
 
+		public static String GetRuntimeScriptPath()
+		{
+			return Normalize(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFilesX86) + "\\Dorbemex Shared\\Runtime 3.1\\Script") + "\\";
+		}
+
+		public static String GetCameraDriverPathPre31()
+		{
+			return Normalize(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFilesX86) + "\\Dorbemex Shared") + "\\Camera";
+		}
+
 		/// <summary>
 		/// Normalize a given path in windows format and removes and ending "\"
 		/// </summary>

@@ -82,7 +82,7 @@ namespace Jalrono.Net
                 if (this.FullName != "")
                 {
                     Console.ForegroundColor = ConsoleColor.DarkGray;
-                    Console.Write(Path.GetDirectoryName(this.FullName) + @"\");
+                    Console.Write(System.IO.Path.GetDirectoryName(this.FullName) + @"\");
                 }
                 Console.ForegroundColor = 
                     (this.Loaded) ? 

@@ -1,6 +1,5 @@
 using System;
 
-using Jalrono.Interop.Runtime30;
 
 using Jalrono.InteropNet.Runtime28;
 
@@ -13,11 +12,6 @@ namespace Jalrono.Net
 {
     public partial class Conv
     {
-        unsafe static public string ToString(CRxString* sxString) 
-		{
-			return new string(Module1.sb(sxString));				
-		}
-
         unsafe static public string ToString(sbyte* pcString)
         {
 		    return new string(pcString);
@@ -263,7 +257,7 @@ namespace Jalrono.Net
                 // every iteration.
                 uiAddress = xPhysicalAddress.GetAddressBytes()[num] | (uiAddress << 8);
             }
-            Module1.tq(pxResult, uiAddress);
+            *(ulong*)pxResult = uiAddress;
             return pxResult;
         }
 
@@ -285,7 +279,7 @@ namespace Jalrono.Net
             }
 
             // The floor of the base-1024 log picks the unit; 1048576 gives index 2, which is MB.
-            int iIndex = (int)(Math.Log(value, 1024));
+            int iIndex = (int)(System.Math.Log(value, 1024));
             // The shift by index*10 divides by 1024 to the power of the index; long values stay
             // below EB, so the index is at most 6.
             decimal dValue = ((decimal)value)/(1L << (iIndex*10));

@@ -86,7 +86,7 @@ namespace Jalrono.Net {
         public override decimal MakeValid(decimal decValue) {
             decimal decFixedValue;
 
-            decFixedValue = Math.Max(Math.Min(decValue, m_decMax), m_decMin);
+            decFixedValue = System.Math.Max(System.Math.Min(decValue, m_decMax), m_decMin);
 
             return decFixedValue;
         }

@@ -76,7 +76,7 @@ namespace Jalrono.Net {
 
             decimal decFactor = decimal.One / m_decStep;
 
-            return Math.Round(decFormat * decFactor) / decFactor;
+            return System.Math.Round(decFormat * decFactor) / decFactor;
         }
 
         /// <summary>

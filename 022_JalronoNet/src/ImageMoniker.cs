@@ -46,7 +46,7 @@ namespace Jalrono.Net
 
 		public ImageMoniker()
 		{
-			m_xFormat = new ImageFormat(0, 0, EPixelType.Unknown, EDataType.Unknown);
+			m_xFormat = new ImageFormat(0, 0, EPixelType.None, EDataType.Void);
 			m_pvData = null;
 		}
 
@@ -61,7 +61,7 @@ namespace Jalrono.Net
 			// and false is returned.
 			if(m_xFormat.GetBytesPerPixel() <= 0)
 			{
-				m_xFormat = new ImageFormat(0, 0, EPixelType.Unknown, EDataType.Unknown);
+				m_xFormat = new ImageFormat(0, 0, EPixelType.None, EDataType.Void);
 				return false;
 			}
 			m_pvData = null;
@@ -80,8 +80,8 @@ namespace Jalrono.Net
 		{
 			m_xFormat.Width = 0;
 			m_xFormat.Height = 0;
-			m_xFormat.PixelType = EPixelType.Unknown;
-			m_xFormat.DataType = EDataType.Unknown;
+			m_xFormat.PixelType = EPixelType.None;
+			m_xFormat.DataType = EDataType.Void;
 			m_pvData = null;
 			return true;
 		}
@@ -99,6 +99,7 @@ namespace Jalrono.Net
 		public virtual EPixelType PixelType {get {return m_xFormat.PixelType;}}
 		public virtual EDataType DataType {get {return m_xFormat.DataType;}}
 		public virtual ImageFormat Format {get {return m_xFormat;}}
+		public virtual bool IsValid {get {return m_pvData != null;}}
 
 		/// <summary>
 		/// Without a finalizer, this runs only from an explicit Dispose call.

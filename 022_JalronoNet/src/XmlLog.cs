@@ -68,7 +68,7 @@ namespace Jalrono.Net
 			}
 			else
 			{
-				m_xEvent.SelectedIndex = 0;
+				m_xEvent.SelectInParent( m_xmlRoot );
 			}
 		}
 
