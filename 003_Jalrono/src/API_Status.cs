@@ -46,6 +46,7 @@ namespace Jalrono
             CameraDriver = 3,
             Camera = 2,
             API = 1,
+            Server = API,
             Unknown = 0
         }
 
@@ -63,6 +64,7 @@ namespace Jalrono
             // this range (decimal: 65536...131071) is reserved for EStatusMsgGrp.Text
             Debug = ((int)EStatusMsgGrp.Text) + 0,
             Info = ((int)EStatusMsgGrp.Text) + 1,
+            Information = Info,
             Error = ((int)EStatusMsgGrp.Text) + 2,
             /// <summary>
             /// Exception and Assertion are declared out of numeric order. Their explicit offsets, 4

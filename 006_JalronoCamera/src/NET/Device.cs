@@ -62,7 +62,7 @@ namespace Jalrono.Camera.NET
     /// <param name="pcMessage"></param>
     /// <param name="iValue"></param>
     /// <param name="pvContext"></param>
-    protected unsafe void OnNativeStatusMessage(EStatusSource.ID eSource, EStatusMessage.ID eMsg, sbyte* pcSourceName, sbyte* pcMessage, Int32 iValue, void* pvContext)
+    protected unsafe void OnNativeStatusMessage(Jalrono.ApiLF.EStatusSource.ID eSource, Jalrono.ApiLF.EStatusMessage.ID eMsg, sbyte* pcSourceName, sbyte* pcMessage, Int32 iValue, void* pvContext)
     {
       // The native strings are copied into managed strings here, so the handlers never hold on to
       // the native buffers after the call returns.

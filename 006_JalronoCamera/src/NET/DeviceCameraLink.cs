@@ -3,7 +3,7 @@ using Jalrono.NET;
 
 namespace Jalrono.Camera.NET
 {
-    public class DeviceCameraLink : Device, IDeviceCameraLink
+    public partial class DeviceCameraLink : Device, IDeviceCameraLink
     {
         /// <summary>
         /// Native counterpart held as a raw pointer; it is not released by this class.

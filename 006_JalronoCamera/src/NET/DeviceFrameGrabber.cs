@@ -4,7 +4,7 @@ using Jalrono.InteropNet.Runtime28;
 
 namespace Jalrono.Camera.NET
 {
-    public class DeviceFrameGrabber : Device, IDeviceFrameGrabber
+    public partial class DeviceFrameGrabber : Device, IDeviceFrameGrabber
     {
         /// <summary>
         /// Native frame-grabber handle held as a raw pointer; it is not released by this class.

@@ -5,6 +5,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
+using NativeStatusMessageDelegate = Jalrono.Net.NativeStatusMessageHandler;
 
 namespace Jalrono.Net
 {
