@@ -172,7 +172,7 @@ namespace Jalrono.Camera.Net
         #region Private Variables
 		private Jalrono.Net.StatusMessageHandler m_xStatusMessageHandler = null;
         private Jalrono.Net.an m_xStatusCallback;
-        private Jalrono.Net.NativeStatusMessageDelegate m_xNativeDelegate;
+        private Jalrono.Net.NativeStatusMessageHandler m_xNativeDelegate;
 		private List<DeviceDLL> m_lDeviceDriverCams = new List<DeviceDLL>(0);
         private List<DeviceDLL> m_lDeviceDriverGrab = new List<DeviceDLL>(0);
 		private List<Device>    m_lDevicesCams      = new List<Device>(0);
@@ -273,7 +273,7 @@ namespace Jalrono.Camera.Net
 		{
             var tmpHandler2 = m_xStatusMessageHandler;
             if (tmpHandler2 != null)
-                tmpHandler2(Jalrono.Net.EStatusSource.Unknown, Jalrono.Net.EStatusMessage.Information, "Camera Server", sMessage, iLevel);
+                tmpHandler2(Jalrono.Net.EStatusSource.Unknown, Jalrono.Net.EStatusMessage.Info, "Camera Server", sMessage, iLevel);
 		}
         private void _StatusError(string sMessage, int iLevel)
         {
