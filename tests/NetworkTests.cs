@@ -16,13 +16,13 @@ namespace Jalrono.Tests
 
 		// Re-runs the calling test in a new network namespace (own /sys) holding veth v0 (192.168.7.5/24, gw .1) and ifb i0;
 		// this machine's own adapters are never touched. Returns false inside, where the test does its work.
-		static bool Outside([CallerMemberName] string sTest = null)
+		internal static bool Outside([CallerMemberName] string sTest = null, Type xClass = null)
 		{
 			if (Environment.GetEnvironmentVariable("JALRONO_NETNS") == "1")
-				return Run("sh", "-c \"ip link add v0 type veth peer name v1 && ip link set v0 up && ip link set v1 up && ip addr add 192.168.7.5/24 dev v0"
+				return Run("sh", "-c \"ip link set lo up && ip link add v0 type veth peer name v1 && ip link set v0 up && ip link set v1 up && ip addr add 192.168.7.5/24 dev v0"
 					+ " && ip route add default via 192.168.7.1 && ip link add i0 type ifb && ip addr add 192.168.8.5/24 dev i0 && ip link set i0 up\"") == null;
 			string sOut = Run("unshare", "-nm sh -c 'mount -t sysfs sysfs /sys && JALRONO_NETNS=1 exec mono \"" + Assembly.GetEntryAssembly().Location
-				+ "\" \"" + typeof(NetworkTests).Assembly.Location + "\" -noappdomain -method Jalrono.Tests.NetworkTests." + sTest + "'");
+				+ "\" \"" + typeof(NetworkTests).Assembly.Location + "\" -noappdomain -method " + (xClass ?? typeof(NetworkTests)).FullName + "." + sTest + "'");
 			Assert.True(sOut.Contains("Total: 1, Errors: 0, Failed: 0"), sOut);
 			return true;
 		}

@@ -196,13 +196,13 @@ internal class RxTupel<T>
 			// This writes the staged values, even when they equal the current ones. The current
 			// values are not refreshed afterwards, so UpdateCamProperties must be called to see
 			// the outcome.
-			return ((IPCamera)(m_xCamera.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IP))).SetIPConfig(m_3camIP.newValue, m_3camSub.newValue, m_3camGate.newValue, bPersistent);
+			return ((IPCamera)(m_xCamera.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IPCamera))).SetIPConfig(m_3camIP.newValue, m_3camSub.newValue, m_3camGate.newValue, bPersistent);
 		}
 		
 		public void UpdateCamProperties()
 		{
 
-			((IPCamera)(m_xCamera.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IP))).GetIPConfig(ref m_3camIP.currValue, ref m_3camSub.currValue, ref m_3camGate.currValue);
+			((IPCamera)(m_xCamera.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IPCamera))).GetIPConfig(ref m_3camIP.currValue, ref m_3camSub.currValue, ref m_3camGate.currValue);
 			
 		}
 		
@@ -217,7 +217,7 @@ internal class RxTupel<T>
 			
 			Jalrono.InteropNet.Runtime30.Camera.ESetIpCode res;
 			
-			IPCamera cam = ((IPCamera)(m_xCamera.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IP)));
+			IPCamera cam = ((IPCamera)(m_xCamera.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IPCamera)));
 
 			
 			res = cam.ForceValidIP();
@@ -471,9 +471,9 @@ internal class CardInfo
 		
 		public void SetChangedValues()
 		{
-			// The lists and addresses are compared by reference. A new list or a newly parsed
-			// IPAddress with the same content still counts as a change.
-			if(m_3NicIP.currValue == m_3NicIP.newValue && m_3NicSub.currValue == m_3NicSub.newValue && m_3NicGate.currValue == m_3NicGate.newValue && m_3bIsDHCP.currValue == m_3bIsDHCP.newValue && m_3sJumbo.currValue == m_3sJumbo.newValue && m_3lActiveFilters.currValue == m_3lActiveFilters.newValue)
+			// Addresses are compared by value and the filter lists by their members, so re-parsed
+			// but equal values count as unchanged.
+			if(Equals(m_3NicIP.currValue, m_3NicIP.newValue) && Equals(m_3NicSub.currValue, m_3NicSub.newValue) && Equals(m_3NicGate.currValue, m_3NicGate.newValue) && m_3bIsDHCP.currValue == m_3bIsDHCP.newValue && m_3sJumbo.currValue == m_3sJumbo.newValue && System.Linq.Enumerable.SequenceEqual(System.Linq.Enumerable.Select(m_3lActiveFilters.currValue, f => f.IDName), System.Linq.Enumerable.Select(m_3lActiveFilters.newValue, f => f.IDName)))
 			{
 				return;
 			}

@@ -36,6 +36,7 @@ namespace DevExpress.Utils
 		public TextOptions TextOptions { get; } = new TextOptions();
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
 		public Font Font { get; set; } = Control.DefaultFont;
+		public Image Image { get; set; }
 		public int FontSizeDelta { get { return m_iFontSizeDelta; } set { m_iFontSizeDelta = value; Changed?.Invoke(this, EventArgs.Empty); } }
 		public Color ForeColor { get { return m_xForeColor; } set { m_xForeColor = value; Changed?.Invoke(this, EventArgs.Empty); } }
 		public Font GetFont(Font xBase) { return new Font(xBase.FontFamily, Math.Max(1f, xBase.Size + FontSizeDelta), xBase.Style); }
@@ -63,12 +64,23 @@ namespace DevExpress.Utils
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
 	public class ToolTipItem : BaseToolTipItem { public int LeftIndent { get; set; } }
-	public class ToolTipTitleItem : BaseToolTipItem { }
+	public class ToolTipTitleItem : BaseToolTipItem { public Image Image { get; set; } }
 	/// <summary>A tooltip of several text items, shown as their lines.</summary>
 	public class SuperToolTip
 	{
 		public List<BaseToolTipItem> Items { get; } = new List<BaseToolTipItem>();
 		public override string ToString() { return string.Join(Environment.NewLine, Items.ConvertAll(x => x.Text)); }
+		public void Setup(SuperToolTipSetupArgs xArgs)
+		{
+			Items.Clear();
+			if (!string.IsNullOrEmpty(xArgs.Title.Text)) Items.Add(xArgs.Title);
+			Items.Add(xArgs.Contents);
+		}
+	}
+	public class SuperToolTipSetupArgs
+	{
+		public ToolTipTitleItem Title { get; } = new ToolTipTitleItem();
+		public ToolTipItem Contents { get; } = new ToolTipItem();
 	}
 
 	public static class RectangleHelper
@@ -82,6 +94,13 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Drawing
 {
+	[Flags] public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+	public class ControlGraphicsInfoArgs
+	{
+		public ControlGraphicsInfoArgs(object xViewInfo, GraphicsCache xCache) { ViewInfo = xViewInfo; Cache = xCache; }
+		public object ViewInfo { get; }
+		public GraphicsCache Cache { get; }
+	}
 	public class GraphicsCache
 	{
 		public GraphicsCache(Graphics xGraphics) { Graphics = xGraphics; }

@@ -64,6 +64,7 @@ namespace DevExpress.XtraBars
 		public BarItemEventFireMode ItemClickFireMode { get; set; }
 		public string Caption { get { return m_sCaption; } set { m_sCaption = value; Update(); } }
 		public Image Glyph { get { return m_xGlyph; } set { m_xGlyph = value; Update(); } }
+		public Image LargeGlyph { get; set; }
 		public BarItemVisibility Visibility { get { return m_eVisibility; } set { m_eVisibility = value; Update(); } }
 		public bool Enabled { get { return m_bEnabled; } set { m_bEnabled = value; Update(); } }
 		public SuperToolTip SuperTip { get { return m_xSuperTip; } set { m_xSuperTip = value; Update(); } }
@@ -95,10 +96,10 @@ namespace DevExpress.XtraBars
 		protected virtual ToolStripItem NewLink(LinkPersistInfo xInfo)
 		{
 			ToolStripItem x = xInfo.InMenu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripButton();
-			x.Click += (s, e) => PerformClick();
+			x.Click += (s, e) => OnLinkClick();
 			return x;
 		}
-		public void PerformClick()
+		void OnLinkClick()
 		{
 			if (Toggles) IsDown = !IsDown;
 			ItemClick?.Invoke(this, new ItemClickEventArgs(this));

@@ -37,6 +37,7 @@ namespace DevExpress.XtraEditors
 		public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
 		public DefaultBoolean ShowFocusRectangle { get; set; }
 		protected override bool ShowFocusCues { get { return ShowFocusRectangle != DefaultBoolean.False && base.ShowFocusCues; } }
+		protected virtual DevExpress.XtraEditors.Drawing.BaseControlPainter CreatePainter() { return new DevExpress.XtraEditors.Drawing.BaseButtonPainter(); }
 	}
 
 	public class CheckEdit : CheckBox
@@ -93,13 +94,14 @@ namespace DevExpress.XtraEditors.Repository
 		public BorderStyles BorderStyle { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public void BeginInit() { }
-		public void EndInit() { m_lEditors.ForEach(Apply); }
+		bool m_bApplying;
+		public void EndInit() { Changed(); }
 		/// <summary>Creates an editor; <paramref name="xChanged"/> runs on each user edit.</summary>
 		public Control CreateEditor(EventHandler xChanged)
 		{
-			Control x = NewEditor(xChanged);
+			Control x = NewEditor((s, e) => { if (!m_bApplying) xChanged(s, e); });
 			x.TabStop = AllowFocused;
-			m_lEditors.Add(x); Apply(x);
+			m_lEditors.Add(x); Changed();
 			return x;
 		}
 		public void RaiseEditValueChanged(object sender) { EditValueChanged?.Invoke(sender, EventArgs.Empty); }
@@ -107,7 +109,7 @@ namespace DevExpress.XtraEditors.Repository
 		protected abstract void Apply(Control x);
 		public abstract object GetValue(Control x);
 		public abstract void SetValue(Control x, object xValue);
-		protected void Changed() { m_lEditors.ForEach(Apply); }
+		protected void Changed() { m_bApplying = true; try { m_lEditors.ForEach(Apply); } finally { m_bApplying = false; } }
 	}
 
 	public class RepositoryItemCheckEdit : ISupportInitialize
@@ -184,5 +186,17 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-	internal static class Namespace { }
+	internal static class Namespace { } // FormException.cs imports this namespace but uses nothing from it
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+	public class ButtonInfo { public DevExpress.Utils.Drawing.ObjectState State { get; set; } }
+	public class SimpleButtonViewInfo { public ButtonInfo ButtonInfo { get; } = new ButtonInfo(); }
+}
+
+namespace DevExpress.XtraEditors.Drawing
+{
+	public class BaseControlPainter { public virtual void Draw(DevExpress.Utils.Drawing.ControlGraphicsInfoArgs info) { } }
+	public class BaseButtonPainter : BaseControlPainter { }
 }

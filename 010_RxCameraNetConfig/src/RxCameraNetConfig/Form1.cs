@@ -89,25 +89,25 @@ namespace RxCameraNetConfig
             // console.
             switch (eMsg)
             {
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgDebug:
+                case Jalrono.LFR.Net.EStatusMsg.Debug:
                     sPrint = "DEBUG    # ";
                     break;
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgInfo:
+                case Jalrono.LFR.Net.EStatusMsg.Info:
                     sPrint = "INFO     # ";
                     break;
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgError:
+                case Jalrono.LFR.Net.EStatusMsg.Error:
                     sPrint = "ERROR    # ";
                     break;
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgAssert:
+                case Jalrono.LFR.Net.EStatusMsg.Assertion:
                     sPrint = "ASSERT   # ";
                     break;
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgException:
+                case Jalrono.LFR.Net.EStatusMsg.Exception:
                     sPrint = "EXCEPT   # ";
                     break;
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgFatal:
+                case Jalrono.LFR.Net.EStatusMsg.Fatal:
                     sPrint = "FATAL    # ";
                     break;
-                case Jalrono.LFR.Net.EStatusMsg.StatusMsgWarning:
+                case Jalrono.LFR.Net.EStatusMsg.Warning:
                     sPrint = "WARNING  # ";
                     break;
                 default:
@@ -412,6 +412,7 @@ namespace RxCameraNetConfig
             if (camInfo == null)
             {
                 MessageBox.Show("Please select a Camera", "No target for auto configuration", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                _UnWaitUI();
             }
             else if (rxTreeView1.SelectedNode.ImageKey == "beta_general_check_mark_16.png")
             {
@@ -602,6 +603,98 @@ namespace RxCameraNetConfig
             e.Result = workerArgs;
         }
 
+        private void _InitCamServer()
+        {
+            m_xCamServer = new Jalrono.LFR.Net.CameraServer();
+            m_xCamServer.StatusMessage += new Jalrono.LFR.Net.StatusMessageHandler(this.OnStatusMessage);
+            m_xCamServer.InitializeDriverFiles(null);
+            _ListCams();
+        }
+
+        private void _ListCams()
+        {
+            m_lCamInfo = new List<CamInfo>();
+            foreach (Jalrono.LFR.Net.Camera cam in m_xCamServer.DiscoverCameras())
+            {
+                Jalrono.LFR.Net.IPCamera ipCam = cam.GetInterface(Jalrono.LFR.Net.Interfaces.ECamera.IPCamera) as Jalrono.LFR.Net.IPCamera;
+                if (ipCam == null)
+                {
+                    continue;
+                }
+                IPAddress ip = null, sub = null, gate = null;
+                ipCam.GetIPConfig(ref ip, ref sub, ref gate);
+                // The camera's adapter names its tree node through the NIC description.
+                m_lCamInfo.Add(new CamInfo(ip, sub, gate, ipCam.DhcpState, ipCam.PersistentState, ipCam.MacAddress, new Jalrono.Net.Network.NIC(ipCam.Adapter), cam));
+            }
+        }
+
+        private void backgroundWorker_Update_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show("An error occurred reading the network configuration: " + e.Error.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                _UnWaitUI();
+                return;
+            }
+            WorkerArgs workerArgs = (WorkerArgs)e.Result;
+            _InitTreeViewNics();
+            _InitTreeViewCams();
+            _UpdateValidity();
+            _UnWaitUI();
+            if (workerArgs.bErrorWithString)
+            {
+                workerArgs.bErrorWithString = false;
+                MessageBox.Show("An error occurred applying the settings: " + workerArgs.sError, "Error applying settings!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            // The node of the adapter or camera that was selected before the update is selected again.
+            foreach (TreeNode cardNode in rxTreeView1.Nodes)
+            {
+                if (((CardInfo)cardNode.Tag).Mac == workerArgs.sMac)
+                {
+                    rxTreeView1.SelectedNode = cardNode;
+                }
+                foreach (TreeNode camNode in cardNode.Nodes)
+                {
+                    if (((CamInfo)camNode.Tag).sMac == workerArgs.sMac)
+                    {
+                        rxTreeView1.SelectedNode = camNode;
+                    }
+                }
+            }
+        }
+
+        private void backgroundWorker_Apply_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            WorkerArgs workerArgs = (WorkerArgs)e.Argument;
+            e.Result = workerArgs;
+            try
+            {
+                if (workerArgs.cardInfo != null)
+                {
+                    workerArgs.cardInfo.SetChangedValues();
+                }
+                if (workerArgs.camInfo != null)
+                {
+                    Jalrono.InteropNet.Runtime30.Camera.ESetIpCode res = workerArgs.bForceValid
+                        ? workerArgs.camInfo.ForceValidCamSettings()
+                        : workerArgs.camInfo.SetChangedValues(workerArgs.bSetPermAfter);
+                    if (res != Jalrono.InteropNet.Runtime30.Camera.ESetIpCode.Ok)
+                    {
+                        workerArgs.bCameraInUse = res == Jalrono.InteropNet.Runtime30.Camera.ESetIpCode.CameraInUse;
+                        workerArgs.sError = "The camera refused the IP configuration (" + res.ToString() + ").";
+                        workerArgs.bErrorWithString = true;
+                    }
+                }
+                workerArgs.bWaitForNewSettings = true;
+            }
+            catch (Exception ex)
+            {
+                workerArgs.bUnknownFail = true;
+                workerArgs.sError = ex.Message;
+                workerArgs.bErrorWithString = true;
+            }
+        }
+
         private void backgroundWorker_Apply_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             WorkerArgs workerArgs = (WorkerArgs)e.Result;
@@ -644,6 +737,7 @@ namespace RxCameraNetConfig
             {
                 args.sError = "Exception setting video mode: " + ex.ToString();
                 args.bErrorWithString = true;
+                cam.Close();
                 return;
             }
             try
@@ -654,6 +748,7 @@ namespace RxCameraNetConfig
             {
                 args.sError = "Exception starting capture: " + ex.ToString();
                 args.bErrorWithString = true;
+                cam.Close();
                 return;
             }
             try
@@ -676,6 +771,9 @@ namespace RxCameraNetConfig
             {
                 args.sError = "Exception triggering: " + ex.ToString();
                 args.bErrorWithString = true;
+                cam.ImageCaptured -= new Jalrono.LFR.Net.Camera.ImageCapturedHandler(this._OnImageCaptured);
+                cam.Stop();
+                cam.Close();
                 return;
             }
             // The result is true only if _OnImageCaptured fired within 5000 ms. False means a
@@ -705,8 +803,7 @@ namespace RxCameraNetConfig
                 }
                 else
                 {
-                    MessageBox.Show("THe image acquisition timed out.", "Something went wrong!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    MessageBox.Show("Fail!");
+                    MessageBox.Show("The image acquisition timed out.", "Something went wrong!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 groupBox_Cam.Enabled = true;
             }
@@ -931,8 +1028,6 @@ namespace RxCameraNetConfig
         private void _RefreshCamCtrl(CamInfo camInfo)
         {
             _EnableCamCtrl();
-            netctrl_CamIp.IP = camInfo.IP.ToString();
-            netctrl_CamIp.IP = camInfo.IP.ToString();
             if (camInfo.IP != null)
             {
                 netctrl_CamIp.IP = camInfo.IP.ToString();
@@ -1138,7 +1233,7 @@ namespace RxCameraNetConfig
         /// <summary>
         /// Handles image captured callback
         /// </summary>
-        private void _OnImageCaptured(Jalrono.LFR.Net.ConstImage ev, uint CamIdx)
+        private void _OnImageCaptured(App.Imaging.Net.ConstImage ev, uint CamIdx)
         {
             // Runs on whatever thread the camera raises the event on. The ManualResetEvent is the
             // only shared state, and WaitOne in the worker observes it.
