@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using RxNET.XmlContainer;
 using RxOptics;
-using BraroTor.Database;
 
 namespace BraroTor.Trace
 {

@@ -15,7 +15,7 @@ namespace BraroTor.Trace
 		private System.Drawing.PointF m_xLightFocusPoint;
 		private int m_iHistBucketsPerPixel;
 		protected bool m_bInitOK;
-		protected CLUViz.NET.ViewCtrl m_xCluView;
+		protected CLUViz.Net.ViewCtrl m_xCluView;
 		private System.Windows.Forms.ToolStripContainer toolStripContainer1;
 		private System.Windows.Forms.Panel panelClu;
 		private System.ComponentModel.Container components;
@@ -274,7 +274,7 @@ namespace BraroTor.Trace
 
 		private void RxTraceLFCam2DView_Load(object sender, System.EventArgs e)
 		{
-			m_xCluView = new CLUViz.NET.ViewCtrl(panelClu);
+			m_xCluView = new CLUViz.Net.ViewCtrl(panelClu);
 			m_xCluView.FocusOnMouseOver = false;
 
 			string sScriptPath = string.Concat(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFilesX86), string.Format("\\Dorbemex Shared\\Runtime {0}.{1}\\Script", 2, 10));

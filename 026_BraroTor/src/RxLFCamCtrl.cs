@@ -9,8 +9,6 @@ using System.IO;
 
 using RxOptics;
 
-using CluVizUtil;
-
 using System.Runtime.InteropServices;
 
 namespace BraroTor
@@ -158,7 +156,7 @@ namespace BraroTor
             xViewContainer.Controls.Add(m_xViewCtrl);
             m_xViewCtrl.Dock = DockStyle.Fill;
 
-            m_xViewCtrl.PlotOriginChanged += new PlotOriginChangedHandler(OnPlotOriginChanged);
+            m_xViewCtrl.PlotOriginChanged += new RxLFCamCtrlView.PlotOriginChangedHandler(OnPlotOriginChanged);
 
             // controls
             m_bDisableToolEvents = true;

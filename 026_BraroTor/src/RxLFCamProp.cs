@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using FenneVel;
+using RxOptics;
 
 namespace BraroTor
 {
@@ -14,13 +14,13 @@ namespace BraroTor
     {
         string ImgContent;
         protected RxXmlCameraLF m_xCamera;
-        protected unsafe FenneVel.CRxLFCamera* m_pLFOptics;
+        protected unsafe RxOptics.CRxLFCamera* m_pLFOptics;
 
         unsafe public RxLFCamProp()
         {
             m_pLFOptics = null;
             m_xCamera = null;
-            ImgContent = "Fine, good contrast structure";
+            ImgContent = "Fine, good contrast structure (0.3)";
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ namespace BraroTor
 {
   using System;
   using Jalrono.NET;
+  using Math = System.Math;
   using System.Xml;
   using System.Drawing;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
-using CLUViz.NET;
+using CLUViz.Net;
 
 namespace BraroTor
 {
@@ -578,7 +578,7 @@ namespace BraroTor
 		}
 
 
-        protected CLUViz.NET.ViewCtrl m_xCluView;
+        protected CLUViz.Net.ViewCtrl m_xCluView;
         protected bool m_bEnableEventHandler;
         protected KeyValue[] m_axGraphType;
         protected ToolStripMenuItem[] m_aMIGraphType;
@@ -606,7 +606,7 @@ namespace BraroTor
         /// </summary>
         private void RxLFCamCtrlView_Load(object sender, EventArgs e)
         {
-            this.m_xCluView = new CLUViz.NET.ViewCtrl(this.panelClu);
+            this.m_xCluView = new CLUViz.Net.ViewCtrl(this.panelClu);
             this.m_xCluView.FocusOnMouseOver = false;
 
             // The runtime version 2.10 is fixed in the path, so a script installed for another

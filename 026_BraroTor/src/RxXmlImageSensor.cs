@@ -87,14 +87,14 @@ namespace BraroTor
 
     //-------------------------------------------------------------------------------------
     public float CGThickness {
-      // The thickness path ends at the z node, and its unit is read from that same path.
+      // The thickness is the z node; its unit sits on the size node above it.
       get { return GetDataSingle( "cover_glass/size/z" ); }
       set { SetDataSingle( "cover_glass/size/z", value ); }
     }
 
     public EUnit CGThicknessUnit {
-      get { return GetDataUnit( "cover_glass/size/z" ); }
-      set { SetDataUnit( "cover_glass/size/z", value ); }
+      get { return GetDataUnit( "cover_glass/size" ); }
+      set { SetDataUnit( "cover_glass/size", value ); }
     }
 
     //-------------------------------------------------------------------------------------

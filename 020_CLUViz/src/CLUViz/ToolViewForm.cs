@@ -16,7 +16,7 @@ namespace CLUViz
       /// Window that hosts one ViewCtrl; each instance runs its own message loop on a dedicated STA
       /// thread started by ShowNew, and the static members track every open instance by handle.
       /// </summary>
-      internal class ToolViewForm : System.Windows.Forms.Form
+      internal partial class ToolViewForm : System.Windows.Forms.Form
       {
          protected ToolViewForm(ToolViewForm.SCreateParams xParams)
          {

@@ -3,30 +3,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Jalrono
-{
-   [StructLayout(LayoutKind.Sequential, Size = 16)]
-   [NativeCppClass]
-   [CLSCompliant(false)]
-   public struct CRxArrayString
-   {
-      private long __instance;
-   }
-
-   /// <summary>
-   /// Opaque 136-byte native exception block that is passed by pointer to
-   /// NativeViewErrorEventHandler.
-   /// </summary>
-   [StructLayout(LayoutKind.Sequential, Size = 136)]
-   [UnsafeValueType]
-   [NativeCppClass]
-   [CLSCompliant(false)]
-   public struct CRxException
-   {
-      private long __instance;
-   }
-}
-
 namespace CLUViz
 {
    //! Data field populated and sent to mouse event callback functions.
@@ -77,7 +53,10 @@ namespace CLUViz
          Down = 6,
 
          //! Mouse-click-up event.
-         Up = 7
+         Up = 7,
+
+         //! Start of a mouse drag.
+         DragDown = 8
       }
 
       //! Which of the mouse buttons created the mouse event, if any.
@@ -123,7 +102,7 @@ namespace Jalrono
       /// Keeps a native mouse callback delegate referenced so that it is not collected while native
       /// code may still call it.
       /// </summary>
-      public class NativeMouseDelegateHolder : System.IDisposable
+      public partial class NativeMouseDelegateHolder : System.IDisposable
       {
          public NativeMouseDelegateHolder(CLUViz.Net.NativeViewMouseEventHandler xDelegate)
          {
@@ -131,8 +110,7 @@ namespace Jalrono
          }
 
          /// <summary>
-         /// Freed on Dispose or finalization only if it was allocated; nothing in this class
-         /// allocates it, so by default cleanup does nothing.
+         /// Allocated by NativeFunction; freed on Dispose or finalization.
          /// </summary>
          private GCHandle m_hDelegate;
          private CLUViz.Net.NativeViewMouseEventHandler m_xDelegate;
@@ -176,7 +154,7 @@ namespace Jalrono
       /*!
        *  This event callback provides the caller with a mechanism for receiving error information.
        */
-      public class NativeErrorDelegateHolder : System.IDisposable
+      public partial class NativeErrorDelegateHolder : System.IDisposable
       {
          /// <summary>
          /// Same delegate-lifetime rule as NativeMouseDelegateHolder, for the error callback.

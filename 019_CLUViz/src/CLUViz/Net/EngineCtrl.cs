@@ -66,6 +66,10 @@ get
 {
 return m_sScriptPath; 
 }
+set
+{
+m_sScriptPath= value; 
+}
 }
 #endregion Properties
 #region MembersA

@@ -10,6 +10,7 @@ using System.IO;
 
 namespace CLUViz.Net
 {
+#if false // the *ViewPars classes are built from 020 Jalrono.CluVizNet.Core.cs
     public class LineStripViewPars
     {
         public Color colPicked;
@@ -76,6 +77,7 @@ namespace CLUViz.Net
             bEnableForPicking = true;
         }
     }
+#endif
 
     /// <summary>
     /// Sends point sets and line strips to the viewer script. All data goes through the shared

@@ -1,6 +1,5 @@
 using CLUViz.Net;
 using Jalrono.InteropNet.Runtime28;
-using Jalrono.InteropNet.Runtime28.IF;
 using Jalrono.Net;
 using System;
 using System.Runtime.InteropServices;
@@ -90,7 +89,7 @@ namespace CLUViz.Net
 
                 // isColor is 0 for Bayer or luminance formats and 1 for every other pixel type.
                 // Width, height and data type are not consulted here.
-                if (!((xFormat.IsBayerPixelType() || (xFormat.PixelType == EPixelType.LUMINANCE))))
+                if (!((xFormat.IsBayerPixelType() || (xFormat.PixelType == EPixelType.Lum))))
                 {
                     m_xViewCtrl.SetVarNumber(("isColor"), (1));
                 }
@@ -116,7 +115,7 @@ namespace CLUViz.Net
                 // The size and data type of this format have no effect, because the overload it
                 // calls reads only the pixel type checks. The interop flag is always false on this
                 // path.
-                ImageFormat xFormat = new ImageFormat((int)(800), (int)(600), EPixelType.RGB, EDataType.UNSIGNED_BYTE);
+                ImageFormat xFormat = new ImageFormat((int)(800), (int)(600), EPixelType.RGB, EDataType.UByte);
                 SetTextureID(uTextureID, xFormat, (false));
             }
             catch (System.Exception __exception__)
@@ -209,7 +208,7 @@ namespace CLUViz.Net
                     m_xViewCtrl.SetVarString(("sName"), (sName));
                     // The mask goes to the helper together with the strips, so it is read against
                     // aLineStripList.
-                    m_xViewToolBaseHelper.ni(m_xObject, (aLineStripList), (aLineStripListMask), (true));
+                    m_xViewToolBaseHelper._CreateColorLineList(m_xObject, (aLineStripList), (aLineStripListMask), (true));
                     m_xViewCtrl.SetVarObject(("objData"), (m_xObject));
 
                     Int32 iClearScene = (bClearScene) ? ((Int32)(1)) : ((Int32)(0));

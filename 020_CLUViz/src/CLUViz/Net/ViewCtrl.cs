@@ -17,8 +17,6 @@ namespace CLUViz.Net
 {
 #region Delegates
 
-public delegate void ViewMouseEventHandler(SMouseEventData eData);
-public delegate void ViewErrorEventHandler(Exception e, ViewCtrl xView);
 
 #endregion
 
