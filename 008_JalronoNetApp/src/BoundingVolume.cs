@@ -5,6 +5,7 @@ using CLUViz.Net;
 
 namespace Jalrono.Net.App
 {
+    using Math = System.Math;
     //*****************************************************************************
     public class BoundingVolume
     {

@@ -1,4 +1,3 @@
-using Jalrono.InteropNet.Runtime28.Flatbuffers;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -7,6 +6,7 @@ using Jalrono.Net;
 
 namespace Jalrono.Net.App
 {
+    using Path = System.IO.Path;
     public delegate void AnimationStartedHandler(int iMaxStep);
 
     public delegate void AnimationStepChangedHandler(string sStepLabel);

@@ -1,12 +1,14 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using Jalrono.Net.UI;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Jalrono.Net.App
 {
+    using Math = System.Math;
     public class CluToolbar : DevExpress.XtraEditors.XtraUserControl
     {
         /// <summary>
@@ -2093,5 +2095,6 @@ namespace Jalrono.Net.App
         public delegate void ActionFiredHandler(Jalrono.Net.App.CluToolbar.EAction eAction);
         public delegate void FeatureEnabledHandler(Jalrono.Net.App.CluToolbar.EFeature eFeature, bool bEnabled);
         public delegate void ReferencePositionChangedHandler(double dReferencePosition);
+        public delegate void ToolChangedHandler();
     }
 }

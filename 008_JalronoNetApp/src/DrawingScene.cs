@@ -18,6 +18,10 @@ namespace Jalrono.Net.App
             m_xBoundingVolume = new BoundingVolume();
         }
 
+        protected DrawingScene(ViewCtrl xViewCtrl, string sSceneType) : this(xViewCtrl, sSceneType, sSceneType.EndsWith("_3D"))
+        {
+        }
+
         protected DrawingScene(ViewCtrl xViewCtrl, string sSceneType, bool bIs3D)
         {
             m_xViewCtrl = xViewCtrl;

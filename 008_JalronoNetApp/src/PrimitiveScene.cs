@@ -6,6 +6,10 @@ namespace Jalrono.Net.App
 
     public abstract class PrimitiveScene : DrawingScene
     {
+        protected PrimitiveScene(ViewCtrl xViewCtrl, string sSceneType) : this(xViewCtrl, sSceneType, sSceneType.EndsWith("_3D"))
+        {
+        }
+
         protected PrimitiveScene(ViewCtrl xViewCtrl, string sSceneType, bool bIs3D) 
             : base(xViewCtrl, sSceneType, bIs3D)
         {

@@ -3,6 +3,7 @@ using CLUViz.Net;
 
 namespace Jalrono.Net.App
 {
+    using Math = System.Math;
     //*****************************************************************************
     public class Scene_3D_WireframeSphere : DrawingScene
     {
@@ -13,6 +14,7 @@ namespace Jalrono.Net.App
             // All drawing is delegated to an inner line-strip scene; the sphere's own bounding
             // volume is never filled.
             m_xLineScene = new Scene_3D_LineStrips(xViewCtrl);
+            m_xViewCtrl = xViewCtrl;
             m_sName = "wireframeSphere";
         }
 

@@ -12,4 +12,10 @@ namespace Jalrono.Net.App
     /// <param name="sender"></param>
     /// <param name="xData"></param>
     public delegate void ViewImageMouseInvokedHandler(ViewImageControl sender, CLUViz.Net.SMouseEventData xData);
+
+    public delegate void ViewImageScriptLoadedHandler();
+
+    public delegate void RxHandler();
+
+    public delegate void EnableHandler(bool bEnabled);
 }

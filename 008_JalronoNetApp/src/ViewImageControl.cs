@@ -482,7 +482,7 @@ namespace Jalrono.Net.App
 
 				switch (eParameter)
 				{
-					case EParameter.ImageCroppingBorder:
+					case EParameter.ImageCrop:
 						double[] vdBorder = ViewImageParameter.GetInstance().ImageCroppingBorder;
 						m_xViewCtrl.SetVarNumber("fBorderL", vdBorder[0]);
 						m_xViewCtrl.SetVarNumber("fBorderR", vdBorder[1]);
@@ -716,7 +716,7 @@ namespace Jalrono.Net.App
 		/// <param name="xFormat">Format of the image</param>
 		public void SetImage(EImageID eImgID, uint uOpenGlTexID, Jalrono.Net.ImageFormat xFormat)
 		{
-			if (eImgID == EImageID.Image1)
+			if (eImgID == EImageID.ImageMain)
 				m_xViewCtrl.SetVarNumber("textureImage1", (int)uOpenGlTexID);
 			else
 				m_xViewCtrl.SetVarNumber("textureImage2", (int)uOpenGlTexID);
@@ -724,7 +724,7 @@ namespace Jalrono.Net.App
 			_UpdateImageFormat(eImgID, xFormat);
 
 			// Update Histogram
-			if (eImgID == EImageID.Image1)
+			if (eImgID == EImageID.ImageMain)
 				if (m_bHistogramEnabled)
 					_DoHistogram();				
 		}
@@ -737,7 +737,7 @@ namespace Jalrono.Net.App
 		public void SetImage(EImageID eImgID, IImage xImage)
 		{
 			m_xViewCtrl.SetVarImage("xImage", xImage);
-			if (eImgID == EImageID.Image1)
+			if (eImgID == EImageID.ImageMain)
 				m_xViewCtrl.ExecScript("SetImage1");
 			else
 				m_xViewCtrl.ExecScript("SetImage2");
@@ -746,7 +746,7 @@ namespace Jalrono.Net.App
 			_UpdateImageFormat(eImgID, xFormat);
 
 			// Update Histogram
-			if (eImgID == EImageID.Image1)
+			if (eImgID == EImageID.ImageMain)
 				if (m_bHistogramEnabled)
 					_DoHistogram();	
 		}
@@ -774,7 +774,7 @@ namespace Jalrono.Net.App
 		public Jalrono.Net.ImageFormat GetImageFormat(EImageID eImgID)
 		{
 			// Any ID other than Image1 maps to slot 1.
-			return m_axImgFormats[(eImgID == EImageID.Image1) ? 0 : 1];
+			return m_axImgFormats[(eImgID == EImageID.ImageMain) ? 0 : 1];
 		}
 
 		/// <summary>
@@ -919,13 +919,13 @@ namespace Jalrono.Net.App
 		{
 			try
 			{
-				int iNr = (eImgID == EImageID.Image1) ? 0 : 1;
+				int iNr = (eImgID == EImageID.ImageMain) ? 0 : 1;
 				// An unchanged format skips all script updates, so repeated frames of the same
 				// size cost nothing and do not reset the view.
 				if (m_axImgFormats[iNr].Equals(xFormat))
 					return;
 				
-				if (eImgID == EImageID.Image1)
+				if (eImgID == EImageID.ImageMain)
 				{
 					m_xViewCtrl.SetVarNumber("iImage1Width",		(int)xFormat.Width);
 					m_xViewCtrl.SetVarNumber("iImage1Height",		(int)xFormat.Height);

@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Jalrono.Net.UI
 {
+	using Math = System.Math;
 	public partial class FormException : RxXtraFrom
 	{
 		protected FormException()

@@ -9,6 +9,7 @@ using System.ComponentModel;
 
 namespace Jalrono.Net.UI
 {
+    using Image = System.Drawing.Image;
     [System.ComponentModel.DefaultEvent("Click")]
     public class AnimatedButton : SimpleButton
     {

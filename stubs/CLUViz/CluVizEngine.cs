@@ -27,7 +27,9 @@ internal static unsafe class CluVizEngine
 		public readonly Dictionary<string, object> dictVars = new Dictionary<string, object>();
 		public readonly List<string> lScripts = new List<string>();
 		public readonly Dictionary<string, List<object>> dictScenes = new Dictionary<string, List<object>>();
-		public Bitmap xImage;
+		public Bitmap xImage, xSource;
+		public PointF[] axLine;
+		public bool b3D;
 		public string sOutput = "", sLastError = "", sTitle;
 		public Color colTitle;
 		public bool bOutputError, bDrawing = true, bEnabled = true, bDragged;
@@ -117,15 +119,22 @@ internal static unsafe class CluVizEngine
 			v.bOutputError = false;
 			if (v.lScripts.Count == 0) throw new Exception("Function '" + sFunc + "' is not defined: no script loaded");
 			if (sFunc == "Image_Set" || sFunc == "Image_Update") v.xImage = Need<Bitmap>(v, "imgA");
-			else if (sFunc == "SetImage1") v.xImage = Need<Bitmap>(v, "xImage");
+			else if (sFunc == "SetImage1") v.xImage = Rotated(v.xSource = Need<Bitmap>(v, "xImage"), (int)Num(v, "iDegree", 0));
+			else if (sFunc == "RotateImage90" && v.xSource != null) v.xImage = Rotated(v.xSource, (int)Num(v, "iDegree", 0));
+			else if (sFunc == "Depth3D_Enable" || sFunc == "Depth3D_Disable") v.b3D = sFunc == "Depth3D_Enable";
+			else if (sFunc == "Depth3D_Render" || sFunc == "Depth3D_SaveCapture") SaveView(v, Need<string>(v, sFunc == "Depth3D_Render" ? "s3DRenderFilename" : "sFilename"));
+			else if (sFunc == "Image2D_Label_UpdateTool") { v.dictScenes.Remove("sceneToolLabel"); v.axLine = null; }
+			else if (sFunc == "CopyCrossSectionLineSave") CopyCrossSection(v);
+			else if (sFunc == "setFrameObject_3D") Scene(v, true).Add(Frame(Need<double>(v, "iFrameSize"), (int)Need<double>(v, "iFrameSegments"), Need<Color>(v, "vColorLine")));
+			else if (sFunc == "setModelObject_3D") { }
 			else if (sFunc == "Image_Clear") v.xImage = null;
 			else if (sFunc == "ClearAll") v.dictScenes.Clear();
-			else if (sFunc.StartsWith("clear") && sFunc.EndsWith("Scene_2D") || sFunc == "clearScene_3D") v.dictScenes.Remove(Need<string>(v, "sName"));
+			else if (sFunc.StartsWith("clear") && sFunc.EndsWith("Scene_2D") || sFunc == "clearScene_3D" || sFunc.StartsWith("removeScene_")) v.dictScenes.Remove(Need<string>(v, "sName"));
 			else if (sFunc == "AddText")
 				AddLabels(v, Need<string>(v, "sText").Split(';'), Need<Tensor>(v, "tPoint").adData, Need<Tensor>(v, "tColor").adData, 10f);
 			else if (sFunc == "setTextObject_2D")
 				AddLabels(v, Need<string[]>(v, "lStringList"), Need<Tensor>(v, "lTextPosList").adData, Need<Tensor>(v, "lTextColList").adData, (float)Num(v, "fTextSize", 10));
-			else if (sFunc.StartsWith("AddObject_") || sFunc.StartsWith("set") && sFunc.Contains("Object_"))
+			else if (sFunc.StartsWith("AddObject_") || sFunc.StartsWith("set") && sFunc.Contains("Object_") && !sFunc.StartsWith("setSelected"))
 			{
 				bool bAdd = sFunc.StartsWith("AddObject_");
 				Shape x = Need<Shape>(v, bAdd ? "objData" : "xObject");
@@ -202,7 +211,7 @@ internal static unsafe class CluVizEngine
 	static Func<double, double, PointF> Mapper(View v, Size xSize, out RectangleF xImageRect)
 	{
 		xImageRect = RectangleF.Empty;
-		if (v.xImage != null)
+		if (v.xImage != null && !v.b3D)
 		{
 			float s = Math.Min((float)xSize.Width / v.xImage.Width, (float)xSize.Height / v.xImage.Height);
 			RectangleF r = xImageRect = new RectangleF((xSize.Width - v.xImage.Width * s) / 2, (xSize.Height - v.xImage.Height * s) / 2, v.xImage.Width * s, v.xImage.Height * s);
@@ -229,7 +238,7 @@ internal static unsafe class CluVizEngine
 		g.Clear(v.dictVars.TryGetValue("BGColor", out oBG) && oBG is Color ? (Color)oBG : Color.Black);
 		RectangleF xImageRect;
 		Func<double, double, PointF> fMap = Mapper(v, xSize, out xImageRect);
-		if (v.xImage != null)
+		if (!xImageRect.IsEmpty)
 		{
 			g.InterpolationMode = InterpolationMode.NearestNeighbor;
 			g.PixelOffsetMode = PixelOffsetMode.Half;
@@ -292,6 +301,7 @@ internal static unsafe class CluVizEngine
 	{
 		if (eType == EMouseEventType.Down) { v.bDragged = false; v.xDown = e.Location; }
 		if (eType == EMouseEventType.Drag || eType == EMouseEventType.DragDown) v.bDragged = true;
+		if (e.Button == MouseButtons.Left && v.bEnabled) Tool(v, e.Location);
 		string sScene;
 		uint uPartId;
 		if (v.lMouseFn == 0 || !v.bEnabled) return;
@@ -321,6 +331,83 @@ internal static unsafe class CluVizEngine
 		finally { h.Free(); x.pNativeMouseEventData = null; }
 		if (x.eMouseEventReturnType == EMouseEventReturnType.ExecScript) Exec(v, x.sExecScriptToolName);
 		else if (x.eMouseEventReturnType == EMouseEventReturnType.PostRedisplay) Redraw(v);
+	}
+
+	static Bitmap Rotated(Bitmap x, int iDegree)
+	{
+		Bitmap b = (Bitmap)x.Clone();
+		b.RotateFlip(iDegree == 90 ? RotateFlipType.Rotate90FlipNone : iDegree == 180 ? RotateFlipType.Rotate180FlipNone : iDegree == 270 ? RotateFlipType.Rotate270FlipNone : RotateFlipType.RotateNoneFlipNone);
+		return b;
+	}
+
+	static void SaveView(View v, string sFile)
+	{
+		using (Bitmap b = new Bitmap(v.xCtrl.ClientSize.Width, v.xCtrl.ClientSize.Height))
+		{
+			using (Graphics g = Graphics.FromImage(b)) Paint(v, g, b.Size);
+			string sExt = System.IO.Path.GetExtension(sFile).ToLowerInvariant();
+			b.Save(sFile, sExt == ".png" ? System.Drawing.Imaging.ImageFormat.Png : sExt == ".bmp" ? System.Drawing.Imaging.ImageFormat.Bmp : System.Drawing.Imaging.ImageFormat.Jpeg);
+		}
+	}
+
+	/// <summary>The frame as a grid of iSegments cells in the XY plane.</summary>
+	static Shape Frame(double dSize, int iSegments, Color c)
+	{
+		var lV = new List<SStdVertex>();
+		Action<double, double> fAdd = (x, y) => lV.Add(new SStdVertex { fX = (float)x, fY = (float)y, fR = c.R / 255f, fG = c.G / 255f, fB = c.B / 255f, fA = c.A / 255f });
+		for (int i = 0; i <= iSegments; i++)
+		{
+			double d = dSize * i / iSegments;
+			fAdd(d, 0); fAdd(d, dSize); fAdd(0, d); fAdd(dSize, d);
+		}
+		return new Shape { eMode = EGlDrawMode.ID.LINES, aV = lV.ToArray(), aauIdx = Enumerable.Range(0, lV.Count / 2).Select(i => new[] { (uint)(2 * i), (uint)(2 * i + 1) }).ToArray(), fSize = 1 };
+	}
+
+	/// <summary>Mean intensity (0..1) of the tool image (else the shown image) over a square of iArea pixels around (x, y).</summary>
+	static double Value(View v, double x, double y, int iArea)
+	{
+		object o;
+		Bitmap b = v.dictVars.TryGetValue("image2DLabel", out o) && o is Bitmap ? (Bitmap)o : v.xImage;
+		double dSum = 0; int n = 0;
+		for (int j = (int)y - iArea / 2; j <= (int)y + (iArea - 1) / 2; j++)
+			for (int i = (int)x - iArea / 2; i <= (int)x + (iArea - 1) / 2; i++)
+				if (i >= 0 && j >= 0 && i < b.Width && j < b.Height) { Color c = b.GetPixel(i, j); dSum += (c.R + c.G + c.B) / 765.0; n++; }
+		return n == 0 ? double.NaN : dSum / n;
+	}
+
+	/// <summary>The 2D label tools (i2DLabelToolID 0 value picker, 1 cross-section line, 2 length) on a left press or drag, in image pixels.</summary>
+	static void Tool(View v, Point xPos)
+	{
+		int iTool = (int)Num(v, "i2DLabelToolID", -1);
+		RectangleF r;
+		Mapper(v, v.xCtrl.ClientSize, out r);
+		if (iTool < 0 || iTool > 2 || r.IsEmpty) return;
+		float s = r.Width / v.xImage.Width;
+		PointF p = new PointF((xPos.X - r.X) / s, (xPos.Y - r.Y) / s), p0 = new PointF((v.xDown.X - r.X) / s, (v.xDown.Y - r.Y) / s);
+		double d = iTool == 0 ? Value(v, p.X, p.Y, Math.Max(1, (int)Num(v, "fValuePickerAreaPX", 1))) : Math.Sqrt(Math.Pow(p.X - p0.X, 2) + Math.Pow(p.Y - p0.Y, 2));
+		v.dictVars[iTool == 0 ? "dToolValue" : "dToolLength"] = d;
+		if (iTool != 0) v.axLine = new[] { p0, p };
+		string sText = iTool == 0 ? d.ToString("0.000") : d.ToString("0.0") + " px";
+		v.dictScenes["sceneToolLabel"] = new List<object> { new Label { sText = sText, dX = p.X, dY = p.Y, col = Color.Yellow, fSize = 9 } };
+		Redraw(v);
+	}
+
+	/// <summary>Samples the drawn cross-section line once per pixel: rows of (line parameter 0..1, intensity, distance in pixels).</summary>
+	static void CopyCrossSection(View v)
+	{
+		if (v.axLine == null) throw new Exception("No cross section line drawn");
+		PointF a = v.axLine[0], d = new PointF(v.axLine[1].X - a.X, v.axLine[1].Y - a.Y);
+		double dLen = Math.Sqrt(d.X * d.X + d.Y * d.Y);
+		int n = (int)Math.Ceiling(dLen) + 1;
+		double[] ad = new double[3 * n];
+		for (int i = 0; i < n; i++)
+		{
+			double t = n == 1 ? 0 : (double)i / (n - 1);
+			ad[3 * i] = t; ad[3 * i + 1] = Value(v, a.X + t * d.X, a.Y + t * d.Y, 1); ad[3 * i + 2] = t * dLen;
+		}
+		v.dictVars["lCrossSectionLineSave"] = new Tensor { aiDim = new[] { n, 3 }, adData = ad };
+		v.dictVars["dCrossSectionLineSave1X"] = (double)a.X; v.dictVars["dCrossSectionLineSave1Y"] = (double)a.Y;
+		v.dictVars["dCrossSectionLineSave2X"] = (double)d.X; v.dictVars["dCrossSectionLineSave2Y"] = (double)d.Y;
 	}
 
 	internal static SMouseEventData GetMouseEventData(CLUViz.SMouseEventData* p) { return (SMouseEventData)GCHandle.FromIntPtr(*(IntPtr*)p).Target; }

@@ -10,6 +10,7 @@ using DevExpress.LookAndFeel;
 
 namespace Jalrono.Net.GUI
 {
+    using Image = System.Drawing.Image;
     [
     DefaultEvent("CheckedChanged"),
     DefaultProperty("Caption")

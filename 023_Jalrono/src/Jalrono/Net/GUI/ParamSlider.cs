@@ -11,6 +11,8 @@ using DevExpress.XtraEditors;
 
 namespace Jalrono.Net.GUI
 {
+    using Image = System.Drawing.Image;
+    using Math = System.Math;
     /// <summary>
     /// Represents a special user input GUI element, mainly used to
     /// adjust Double values within a minimum / maximum range.
