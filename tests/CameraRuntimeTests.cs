@@ -40,8 +40,17 @@ namespace Jalrono.Tests
 			for (int i = 0; i < axIP.Length; i++)
 				xDriver.AddCamera(sm_xNic, PhysicalAddress.Parse("00305300000" + i), axIP[i], sm_xAddr.IPv4Mask, IPAddress.Any, false);
 			var xServer = new CameraServer();
-			xServer.AddDeviceDriver(xDriver);
+			Hand(xServer, xDriver);
 			return xServer.DiscoverCameras();
+		}
+
+		// Hands a driver object to the server's driver list, as a loaded and verified driver file would be added.
+		internal static void Hand(CameraServer xServer, DeviceDriver xDriver)
+		{
+			const System.Reflection.BindingFlags NP = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			object xInner = typeof(CameraServer).GetField("m_xServer", NP).GetValue(xServer);
+			var lDrivers = (List<Jalrono.Camera.Net.DeviceDLL>)xInner.GetType().GetField("m_lDeviceDriverCams", NP).GetValue(xInner);
+			lDrivers.Add(new Jalrono.Camera.Net.DeviceDLL(new FileInfo(typeof(DeviceDriver).Assembly.Location)) { DeviceDriver = xDriver });
 		}
 
 		private static IPAddress[] _Read(IPCamera xIP)

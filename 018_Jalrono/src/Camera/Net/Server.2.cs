@@ -7,17 +7,6 @@ namespace Jalrono.Camera.Net
 {
 	public partial class Server
 	{
-		// A driver object handed over directly (not loaded from a driver file).
-		public void AddDeviceDriver(IDeviceDriver xDriver)
-		{
-			DeviceDLL device = new DeviceDLL(new FileInfo(xDriver.GetType().Assembly.Location));
-			device.DeviceDriver = xDriver;
-			if (xDriver.DriverType == EDriverType.GrabberDriver)
-				m_lDeviceDriverGrab.Add(device);
-			else
-				m_lDeviceDriverCams.Add(device);
-		}
-
 		public void ReleaseDevices()
 		{
 			_ReleaseDevices(m_lDevicesCams, m_lDeviceDriverCams);

@@ -27,11 +27,6 @@ namespace Jalrono.LFR.Net
             return m_xServer.InitializeDriverFiles(sPath);
         }
 
-        public void AddDeviceDriver(IDeviceDriver xDriver)
-        {
-            m_xServer.AddDeviceDriver(xDriver);
-        }
-
         public List<Camera> DiscoverCameras()
         {
             List<Camera> lCameras = new List<Camera>();
