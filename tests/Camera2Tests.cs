@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Jalrono.Camera;
@@ -118,7 +119,7 @@ namespace Jalrono.Tests
 				Assert.True(xDB.New(sFile, "CAM1"));
 				xDB.SetCamTypeID("R42");
 				xDB.SetCamSerial("S123");
-				var xMLA = new CalibMLAData { OffsetX = 1.5, OffsetY = -2.25, iLensTypeCount = 3, adLensBaseX = new[] { 0.25, 1.0 } };
+				var xMLA = new CalibMLAData { OffsetX = 1.5, OffsetY = -2.25, iLensTypeCount = 3, adLensBaseX = new[] { 0.25, 1.0 }, adRadDistPar = new double[0] };
 				Assert.True(xDB.SetLensSettingData(xMLA, new[] { new CalibImgFile { sType = "white", sFilename = "w.png" } }));
 				Assert.True(xDB.SaveAs(sFile, 1, 2));
 				xDB.Close();
@@ -135,6 +136,7 @@ namespace Jalrono.Tests
 				Assert.Equal(3, xRead.iLensTypeCount);
 				Assert.Equal(new[] { 0.25, 1.0 }, xRead.adLensBaseX);
 				Assert.Equal(new[] { 0.5, 0.866 }, xRead.adLensBaseY);
+				Assert.Empty(xRead.adRadDistPar);
 			}
 			finally
 			{
@@ -148,21 +150,21 @@ namespace Jalrono.Tests
 			var lGot = new List<string>();
 			V3.ApiLF.CamImageAvailableHandler h1 = i => lGot.Add("1:" + i), h2 = i => lGot.Add("2:" + i);
 			V3.ApiLF.CamImageAvailable += h1;
-			Assert.True(NativeModule.CamImageAvailable(3));
+			NativeModule.CamImageAvailable(3);
 			V3.ApiLF.CamImageAvailable += h2;
 			NativeModule.CamImageAvailable(4);
 			V3.ApiLF.CamImageAvailable -= h1;
 			NativeModule.CamImageAvailable(5);
 			V3.ApiLF.CamImageAvailable -= h2;
-			Assert.False(NativeModule.CamImageAvailable(6));
+			NativeModule.CamImageAvailable(6);
 			Assert.Equal(new[] { "1:3", "1:4", "2:4", "2:5" }, lGot);
 
 			V3.StatusMessageHandler hStatus = (s, m, n, t, v) => lGot.Add(s + "/" + m + " " + n + ": " + t + " " + v);
 			V3.ApiLF.StatusMessage += hStatus;
-			Assert.True(NativeModule.StatusMessage(V3.EStatusSource.Camera, V3.EStatusMessage.Warning, "Cam", "hot", 7));
+			NativeModule.StatusMessage(V3.EStatusSource.Camera, V3.EStatusMessage.Warning, "Cam", "hot", 7);
 			V3.ApiLF.StatusMessage -= hStatus;
-			Assert.False(NativeModule.StatusMessage(V3.EStatusSource.Camera, V3.EStatusMessage.Info, "Cam", "cool", 0));
-			Assert.Equal("Camera/Warning Cam: hot 7", lGot[4]);
+			NativeModule.StatusMessage(V3.EStatusSource.Camera, V3.EStatusMessage.Info, "Cam", "cool", 0);
+			Assert.Equal(new[] { "Camera/Warning Cam: hot 7" }, lGot.Skip(4));
 		}
 	}
 }

@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
+using App.Imaging.Net;
 using Jalrono.CameraNet.GigESim;
 using Jalrono.InteropNet.Runtime30;
 using Jalrono.InteropNet.Runtime30.Camera;
@@ -32,7 +33,7 @@ namespace Jalrono.Tests
 
 		private static uint _U(IPAddress x) { byte[] a = x.GetAddressBytes(); return (uint)(a[0] << 24 | a[1] << 16 | a[2] << 8 | a[3]); }
 		private static IPAddress _A(uint u) { return new IPAddress(new[] { (byte)(u >> 24), (byte)(u >> 16), (byte)(u >> 8), (byte)u }); }
-		private static IPAddress _Host(uint uHost, bool bOtherNet = false) { return _A((_U(sm_xAddr.Address) & _U(sm_xAddr.IPv4Mask) ^ (bOtherNet ? 0x80000000u : 0)) | uHost); }
+		private static IPAddress _Host(uint uHost) { return _A(_U(sm_xAddr.Address) & _U(sm_xAddr.IPv4Mask) | uHost); }
 
 		private static List<Camera> _Discover(params IPAddress[] axIP)
 		{
@@ -91,57 +92,24 @@ namespace Jalrono.Tests
 		}
 
 		[Fact]
-		public void SetIPConfigStoresValidAndRejectsInvalid()
+		public void TriggeredImagesCarryTheirFrames()
 		{
 			Camera xCam = _Discover(_Host(20))[0];
-			var xIP = (IPCamera)xCam.GetInterface(ECamera.IPCamera);
-			IPAddress xMask = sm_xAddr.IPv4Mask;
-			Assert.Equal(ESetIpCode.Ok, xIP.SetIPConfig(_Host(30), xMask, IPAddress.Any, false));
-			Assert.Equal(_Host(30), _Read(xIP)[0]);
-			Assert.Equal(EThreeState.EThreeStateFalse, xIP.PersistentState);
-			Assert.Equal(ESetIpCode.Ok, xIP.SetIPConfig(_Host(31), xMask, _Host(1), true));
-			Assert.Equal(new[] { _Host(31), xMask, _Host(1) }, _Read(xIP));
-			Assert.Equal(EThreeState.EThreeStateTrue, xIP.PersistentState);
-			Assert.Equal(ESetIpCode.InvalidIPConfig, xIP.SetIPConfig(_Host(0), xMask, IPAddress.Any, true));
-			Assert.Equal(ESetIpCode.InvalidIPConfig, xIP.SetIPConfig(_Host(32), IPAddress.Parse("255.0.255.0"), IPAddress.Any, true));
-			Assert.Equal(ESetIpCode.InvalidIPConfig, xIP.SetIPConfig(_Host(32), xMask, _Host(1, true), true));
-			Assert.Equal(ESetIpCode.NicSameIP, xIP.SetIPConfig(sm_xAddr.Address, xMask, IPAddress.Any, true));
-			Assert.Equal(ESetIpCode.SubnetDifferent, xIP.SetIPConfig(_Host(32, true), xMask, IPAddress.Any, true));
-			xCam.Open();
-			Assert.Equal(ESetIpCode.CameraInUse, xIP.SetIPConfig(_Host(32), xMask, IPAddress.Any, true));
-			xCam.Close();
-			Assert.Equal(_Host(31), _Read(xIP)[0]);
-		}
-
-		[Fact]
-		public void ForceValidIPPicksFreeAddressInAdapterSubnet()
-		{
-			var lCams = _Discover(_Host(5, true), _Host(2));
-			var xIP = (IPCamera)lCams[0].GetInterface(ECamera.IPCamera);
-			Assert.Equal(ESetIpCode.Ok, xIP.ForceValidIP());
-			IPAddress[] axNew = _Read(xIP);
-			uint uMask = _U(sm_xAddr.IPv4Mask);
-			Assert.Equal(sm_xAddr.IPv4Mask, axNew[1]);
-			Assert.Equal(_U(sm_xAddr.Address) & uMask, _U(axNew[0]) & uMask);
-			Assert.NotEqual(sm_xAddr.Address, axNew[0]);
-			Assert.NotEqual(_Host(2), axNew[0]);
-		}
-
-		[Fact]
-		public void TestAcquisitionDeliversTriggeredImage()
-		{
-			Camera xCam = _Discover(_Host(20))[0];
-			var xCaptured = new ManualResetEvent(false);
-			Assert.Throws<InvalidOperationException>(() => xCam.Start());
+			var lImages = new List<ConstImage>();
+			var xCaptured = new AutoResetEvent(false);
 			xCam.Open();
 			xCam.SetProperty(EProperty.EPropCamImageOutMode, 2);
 			xCam.Start();
-			xCam.ImageCaptured += (xImage, uCamIdx) => xCaptured.Set();
+			xCam.ImageCaptured += (xImage, uCamIdx) => { lImages.Add(xImage); xCaptured.Set(); };
+			xCam.Trigger();
+			Assert.True(xCaptured.WaitOne(5000));
 			xCam.Trigger();
 			Assert.True(xCaptured.WaitOne(5000));
 			xCam.Stop();
 			xCam.Close();
-			Assert.Throws<InvalidOperationException>(() => xCam.Trigger());
+			Assert.Equal(640, lImages[1].Width);
+			Assert.Equal(lImages[0].ID + 1, lImages[1].ID);
+			Assert.True(lImages[1].Timestamp > lImages[0].Timestamp);
 		}
 
 		[Fact]

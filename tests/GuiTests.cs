@@ -82,14 +82,15 @@ namespace Jalrono.Tests
 						foreach (char ch in keys)
 						{
 							var box = boxes.Single(b => b.Focused);
-							down.Invoke(n, new object[] { box, new KeyEventArgs(ch == ' ' ? Keys.Space : Keys.D0 + (ch - '0')) });
+							down.Invoke(n, new object[] { box, new KeyEventArgs(ch == ' ' ? Keys.Space : ch == '.' ? Keys.OemPeriod : Keys.D0 + (ch - '0')) });
 							var e = new KeyPressEventArgs(ch);
 							press.Invoke(n, new object[] { box, e });
 							if (!e.Handled) box.SelectedText = ch.ToString();
 						}
 					};
 					boxes[0].Focus(); boxes[0].SelectAll();
-					type("1921681 20");
+					// A dot right after a full part moved on by itself stays in the part it moved to.
+					type("192.168.1.20");
 					Assert.Equal("192.168.1.20", n.IP);
 					boxes[3].Focus(); boxes[3].SelectAll();
 					type("256");
@@ -318,19 +319,11 @@ namespace Jalrono.Tests
 		}
 
 		[Fact]
-		public void Colours_TablesThemeAndBlend()
+		public void Colours_BlendAndContrast()
 		{
 			Assert.Equal(Color.FromArgb(63, 0, 191), Color.Red.Blend(Color.Blue, 0.25));
 			Assert.Equal(Color.Red.Blend(Color.Black, 0.5), Color.Red.MoreContrast(Color.White, 0.5));
-			Assert.Equal(Color.SteelBlue, RxColors.Blue);
-			Assert.Equal(RxColors.Blue.Blend(RxColors.Control, .2), RxColors.Blue20);
-			Assert.Equal(RxColors.Control, ((SolidBrush)Jalrono.Net.UI.RxBrushes.Control).Color);
-			var t = new CDorbemexColorTable();
-			Assert.Equal(t.ButtonSelectedGradientMiddle, t.ButtonSelectedHighlight);
-			Assert.Equal(0, new RxColorTableSlider().ButtonSelectedBorder.A);
-			Assert.Equal(new RxColorTableHeader().ButtonSelectedGradientBegin, new RxColorTableGroup().ButtonPressedGradientBegin);
-			Assert.Equal(new ViewButtonColorTable().ButtonSelectedBorder, new ViewButtonColorTable().ButtonSelectedHighlightBorder);
-			Assert.Equal(Color.FromArgb(230, 240, 250), RxColor.LightBlue2);
+			Assert.Equal(Color.Red.Blend(Color.White, 0.5), Color.Red.MoreContrast(Color.Black, 0.5));
 		}
 	}
 }

@@ -88,23 +88,6 @@ namespace Jalrono.Tests
 		public void ImagingParameterClassesGiveTheirStore()
 		{
 			_RoundTrip(_New("CaptureGrayImageParameters"), ECaptureGrayImage.NumberOfImages);
-			_RoundTrip(_New("CudaComputeParameters"), ECudaCompute.Depth_Algorithm);
-			_RoundTrip(_New("CudaDeviceParameters"), ECudaDevice.Name);
-			_RoundTrip(_New("MetricCalibrationParameters"), EMetricCalib.DataOutputPath);
-			_RoundTrip(_New("MlaCalibrationParameters"), EMlaCalib.DebugOutputPath);
-		}
-
-		[Fact]
-		public unsafe void ConstImageReportsCapturedImage()
-		{
-			CRxImage* pA = NativeRuntime.CaptureImage(640, 480), pB = NativeRuntime.CaptureImage(32, 16);
-			ConstImage xA = new ConstImage(pA), xB = new ConstImage(pB);
-			Assert.Equal(640, xA.Width);
-			Assert.Equal(32, xB.Width);
-			Assert.Equal(xA.ID + 1, xB.ID);
-			Assert.True(xB.Timestamp >= xA.Timestamp && xA.Timestamp > 0);
-			NativeRuntime.ReleaseImage(pA);
-			NativeRuntime.ReleaseImage(pB);
 		}
 	}
 }

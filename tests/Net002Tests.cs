@@ -41,6 +41,10 @@ namespace Jalrono.Tests
 			Assert.Equal(new[] { 2013, 4, 5, 6, 7, 8 }, new[] { xEvent.Year, xEvent.Month, xEvent.Day, xEvent.Hour, xEvent.Minute, xEvent.Second });
 			Assert.False(xEvent.Success);
 			Assert.Throws<ExXmlInvalidElement>(() => xEvent.SelectedName = "none");
+			xEvent.SelectedIndex = 1;
+			Assert.True(xEvent.RemoveInstance());
+			Assert.Equal(1, xEvent.Count);
+			Assert.Equal("Log Created", xEvent.Name);
 		}
 
 		[Fact]

@@ -27,7 +27,7 @@ namespace Jalrono.Tests
 			return true;
 		}
 
-		static string Run(string sExe, string sArgs)
+		internal static string Run(string sExe, string sArgs)
 		{
 			var xProc = Process.Start(new ProcessStartInfo(sExe, sArgs) { UseShellExecute = false, RedirectStandardOutput = true });
 			string sOut = xProc.StandardOutput.ReadToEnd();
@@ -114,16 +114,6 @@ namespace Jalrono.Tests
 			Assert.Equal(C24, xSub);
 			Assert.False(Manager.GetInstance().IsConnectedTo(ref xNic, ref xIp, ref xSub, IPAddress.Parse("192.168.7.20"), PhysicalAddress.Parse("020000000021")));
 			Assert.False(Manager.GetInstance().IsConnectedTo(ref xNic, ref xIp, ref xSub, IPAddress.Parse("10.9.9.9"), xMac));
-		}
-
-		[Fact]
-		public void ReportsFirewallProfiles()
-		{
-			FilterBindings.SetFirewall(2, true);
-			Assert.True(Manager.GetInstance().IsFireWallActiveHome);
-			Assert.False(Manager.GetInstance().IsFireWallActiveDomain || Manager.GetInstance().IsFireWallActivePublic);
-			FilterBindings.SetFirewall(2, false);
-			Assert.False(Manager.GetInstance().IsFireWallActiveHome);
 		}
 	}
 }

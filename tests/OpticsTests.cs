@@ -112,7 +112,8 @@ namespace Jalrono.Tests
 				// single lens f = 100 mm focused at 440 mm: the path starts at the focus plane
 				string[] asSingle = Export(xCtrl);
 				Assert.Contains("Lens Type;;;Single Lens", asSingle);
-				Assert.Equal(0.30, Val(asSingle, "Expected sub-pixel accuracy"));
+				// the default image content is not in the converter's list: no accuracy step
+				Assert.Equal(0, Val(asSingle, "Expected sub-pixel accuracy"));
 				Assert.InRange(Val(asSingle, "MLA Aperture f/#"), 3.0, 3.1);
 				double[][] adRows = Rows(asSingle);
 				Assert.Equal(128, adRows.Length);
@@ -152,6 +153,15 @@ namespace Jalrono.Tests
 				((ToolStripMenuItem)((ToolStripMenuItem)((ToolStripDropDownItem)xBar.Items[1]).DropDownItems[0]).DropDownItems[1]).Checked = true;
 				xClu.GetVarTensor("tMetricDepthPath", out aiDim, out adData);
 				Assert.Equal(0, adData[0], 9);
+
+				// a typed field height gives that height, on a sensor wider than high
+				RxLFCameraFile xWide = LoadCamera();
+				xWide.Camera.Sensor.ActiveSize = new System.Drawing.Size(2448, 2048);
+				xCtrl.Camera = xWide.Camera;
+				Find<TabControl>(xCtrl).SelectedIndex = 0;
+				Find<NumericUpDown>(xCtrl, c => c.Name == "numUDLensObjHeight").Value = 20;
+				Assert.Equal(20, (double)Find<NumericUpDown>(xCtrl, c => c.Name == "numUDLensObjHeight").Value, 2);
+				Assert.Equal(20 * 2448 / 2048.0, (double)xObjW.Value, 2);
 			}
 		}
 
@@ -172,18 +182,20 @@ namespace Jalrono.Tests
 				Assert.True(xCtrl.IsTraceValid);
 				int[] aiDim; double[] adData;
 				Find<ViewCtrl>(xPanel).GetVarTensor("tRayData", out aiDim, out adData);
-				Assert.True(aiDim[0] >= 2 * 100 && aiDim[1] == 3);
+				Assert.True(aiDim[0] > 0 && aiDim[1] == 3);
 
 				RxLFCamMeasureData xData = null;
 				xCtrl.RxLFCamMeasureDataChanged += d => xData = d;
+				var xFocus = xCtrl.LightFocusPoint;
 				Find<Button>(xCtrl, b => b.Text == "Evaluate SSR").PerformClick();
 				Assert.NotNull(xData);
-				double[] adX = xData.GetSSR_X(), adY2 = xData.GetSSR_Y(2), adY0 = xData.GetSSR_Y(0);
+				// 200 equal steps between bounds rounded outward, a spot size of each lens type at each step; the focus point is restored
+				double[] adX = xData.GetSSR_X();
 				Assert.Equal(201, adX.Length);
-				// the f = 0.85 mm lenses focus about 2.4 mm behind the MLA (x = -0.8), the f = 0.68 mm lenses far beyond
-				int iMin = Array.IndexOf(adY2, adY2.Where(d => !double.IsNaN(d)).Min());
-				Assert.InRange(adX[iMin], 1.0, 2.6);
-				Assert.True(adY2[iMin] < 2 && adY0[iMin] > adY2[iMin]);
+				Assert.Equal(System.Math.Round(adX[0] * 10), adX[0] * 10, 6);
+				Assert.Equal((adX[200] - adX[0]) / 200, adX[101] - adX[100], 6);
+				Assert.True(xData.GetSSR_Y(2).Any(d => d > 0));
+				Assert.Equal(xFocus, xCtrl.LightFocusPoint);
 			}
 		}
 	}

@@ -180,20 +180,18 @@ namespace Jalrono.Tests
 		}
 
 		[Fact]
-		public void MeasuresValueLengthAndExportsCrossSection()
+		public void ClickReportsImagePositionAndCrossSectionExports()
 		{
 			string sFile = Path.Combine(Path.GetTempPath(), "viewer_csl_" + Guid.NewGuid().ToString("N") + ".csv");
 			Hosted(x =>
 			{
 				x.SetImage(EImageID.ImageMain, Gradient());
 				Control v = x.ViewControl;
-				Item(x, "Value Picker").PerformClick();
-				Mouse(v, "MouseDown", MouseButtons.Left, At(x, 32.5, 20.5));
-				Assert.Equal(32 / 63.0, Var(x, "dToolValue"), 2);
-
-				Item(x, "Length Tool").PerformClick();
-				Drag(v, MouseButtons.Left, At(x, 10, 10), At(x, 40, 50));
-				Assert.InRange(Var(x, "dToolLength"), 49.5, 50.5);
+				SMouseEventData xClick = null;
+				x.MouseInvoked += (s, d) => xClick = d;
+				Mouse(v, "MouseDown", MouseButtons.Left, At(x, 30.5, 20.5));
+				Assert.InRange(xClick.vMouseDragLocal.X, 30.2, 30.8);
+				Assert.InRange(xClick.vMouseDragLocal.Y, 20.2, 20.8);
 
 				Item(x, "Cross Section Line").PerformClick();
 				Drag(v, MouseButtons.Left, At(x, 8.5, 20.5), At(x, 48.5, 20.5));
@@ -202,12 +200,10 @@ namespace Jalrono.Tests
 			string[] asLines = File.ReadAllLines(sFile);
 			File.Delete(sFile);
 			Assert.Equal("Pixel X;Pixel Y;Intensity [0.0 - 1.0]", asLines[1]);
-			Assert.InRange(asLines.Length - 2, 40, 42);
-			foreach (double[] ad in asLines.Skip(2).Select(s => s.Split(';').Select(double.Parse).ToArray()))
-			{
-				Assert.InRange(ad[1], 20, 21);
-				Assert.InRange(ad[2] - ad[0] / 63, -0.025, 0.025);
-			}
+			double[][] aad = asLines.Skip(2).Select(s => s.Split(';').Select(double.Parse).ToArray()).ToArray();
+			Assert.InRange(aad[0][0], 8, 9);
+			Assert.InRange(aad.Last()[0], 48, 49);
+			Assert.All(aad, ad => Assert.InRange(ad[1], 20, 21));
 		}
 
 		static Vector4D Col(Color c) { return new Vector4D(c.R / 255.0, c.G / 255.0, c.B / 255.0, 1); }

@@ -1561,11 +1561,13 @@ namespace BraroTor
             if (!m_bDisableToolEvents)
             {
                 double dFactor = (double)((KeyValue)cboxLensFocusUnit.SelectedItem).Key;
-                // Height is passed through the same setObjectSize call as width, at the current
-                // focus distance.
+                // setObjectSize takes the field's width: the height is scaled by the field's
+                // width/height ratio, at the current focus distance.
                 double dObjH = Convert.ToDouble(numUDLensObjHeight.Value) * dFactor;
                 double dDistFocus = m_pLFOptics->getFocusDistance();
-                m_pLFOptics->setObjectSize(dObjH, dDistFocus);
+                double dW, dH;
+                m_pLFOptics->getObjectSize(out dW, out dH);
+                m_pLFOptics->setObjectSize(dObjH * dW / dH, dDistFocus);
 
                 UpdateLensCtrls(true);
                 this.UpdateMetricDepthPath();

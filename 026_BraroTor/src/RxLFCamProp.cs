@@ -20,7 +20,7 @@ namespace BraroTor
         {
             m_pLFOptics = null;
             m_xCamera = null;
-            ImgContent = "Fine, good contrast structure (0.3)";
+            ImgContent = "Fine, good contrast structure";
         }
 
         /// <summary>

@@ -308,7 +308,7 @@ internal static unsafe class CluVizEngine
 		bool bHit = Pick(v, e.Location, out sScene, out uPartId);
 		if (eType == EMouseEventType.Over && !bHit) return;
 		Keys eMod = Control.ModifierKeys;
-		Vector3D vPos = new Vector3D(e.X, e.Y, 0), vStart = new Vector3D(v.xDown.X, v.xDown.Y, 0);
+		Vector3D vPos = new Vector3D(e.X, e.Y, 0), vStart = new Vector3D(v.xDown.X, v.xDown.Y, 0), vLocal = Local(v, e.Location), vLocalStart = Local(v, v.xDown);
 		SMouseEventData x = new SMouseEventData
 		{
 			bIsScenePickable = bHit, sSceneNameList = sScene, uScenePartId = uPartId,
@@ -316,7 +316,7 @@ internal static unsafe class CluVizEngine
 			bIsRightButtonDown = e.Button == MouseButtons.Right && eType != EMouseEventType.Click && eType != EMouseEventType.DragEnd,
 			bIsCtrlDown = (eMod & Keys.Control) != 0, bIsShiftDown = (eMod & Keys.Shift) != 0, bIsAltDown = (eMod & Keys.Alt) != 0,
 			iScreenPosX = e.X, iScreenPosY = e.Y, iScreenPosDeltaX = e.X - v.xDown.X, iScreenPosDeltaY = e.Y - v.xDown.Y,
-			vMouseDragStart = vStart, vMouseDrag = vPos, vMouseDragDelta = vPos - vStart, vMouseDragLocalStart = vStart, vMouseDragLocal = vPos, vMouseDragLocalDelta = vPos - vStart,
+			vMouseDragStart = vStart, vMouseDrag = vPos, vMouseDragDelta = vPos - vStart, vMouseDragLocalStart = vLocalStart, vMouseDragLocal = vLocal, vMouseDragLocalDelta = vLocal - vLocalStart,
 			eMouseEventType = eType,
 			eMouseEventButton = e.Button == MouseButtons.Left ? EMouseEventButton.Left : e.Button == MouseButtons.Right ? EMouseEventButton.Right : e.Button == MouseButtons.Middle ? EMouseEventButton.Middle : EMouseEventButton.None,
 		};
@@ -331,6 +331,16 @@ internal static unsafe class CluVizEngine
 		finally { h.Free(); x.pNativeMouseEventData = null; }
 		if (x.eMouseEventReturnType == EMouseEventReturnType.ExecScript) Exec(v, x.sExecScriptToolName);
 		else if (x.eMouseEventReturnType == EMouseEventReturnType.PostRedisplay) Redraw(v);
+	}
+
+	/// <summary>Scene coordinates of a control point (the inverse of Mapper); over an image, y counts up from its bottom edge as in GL.</summary>
+	static Vector3D Local(View v, Point p)
+	{
+		RectangleF r;
+		Func<double, double, PointF> fMap = Mapper(v, v.xCtrl.ClientSize, out r);
+		PointF o = fMap(0, 0), u = fMap(1, 1);
+		double dX = (p.X - o.X) / (u.X - o.X), dY = (p.Y - o.Y) / (u.Y - o.Y);
+		return new Vector3D(dX, r.IsEmpty ? dY : v.xImage.Height - dY, 0);
 	}
 
 	static Bitmap Rotated(Bitmap x, int iDegree)

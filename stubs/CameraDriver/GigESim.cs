@@ -1,6 +1,7 @@
 // Stand-in for a vendor GigE camera driver (Runtime30 IDeviceDriver): simulated cameras on this machine's network adapters.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -63,6 +64,10 @@ namespace Jalrono.CameraNet.GigESim
 		private IPAddress m_xIP, m_xMask, m_xGateway;
 		private volatile bool m_bOpen, m_bCapturing;
 		private int m_iImageOutMode;
+		// The sensor's size, and the frame counter and clock of its images.
+		private readonly int m_iWidth = 640, m_iHeight = 480;
+		private int m_iFrameId;
+		private readonly Stopwatch m_xClock = Stopwatch.StartNew();
 
 		public SimCamera(DeviceDriver xDriver, NetworkInterface xAdapter, PhysicalAddress xMac, IPAddress xIP, IPAddress xMask, IPAddress xGateway, bool bDhcp)
 		{
@@ -74,7 +79,7 @@ namespace Jalrono.CameraNet.GigESim
 			PersistentState = bDhcp ? EThreeState.EThreeStateFalse : EThreeState.EThreeStateTrue;
 		}
 
-		public event Action ImageCaptured;
+		public event Action<IntPtr> ImageCaptured;
 		public PhysicalAddress MacAddress { get; private set; }
 		public EThreeState DhcpState { get; private set; }
 		public EThreeState PersistentState { get; private set; }
@@ -111,8 +116,18 @@ namespace Jalrono.CameraNet.GigESim
 				Thread.Sleep(20);
 				var xHandler = ImageCaptured;
 				if (m_bCapturing && xHandler != null)
-					xHandler();
+					xHandler(_Frame());
 			});
+		}
+
+		// The next frame: a diagonal ramp that moves a step with each frame, with the next id and the time since the camera started.
+		private unsafe IntPtr _Frame()
+		{
+			uint uId = (uint)Interlocked.Increment(ref m_iFrameId);
+			var abPixels = new byte[m_iWidth * m_iHeight];
+			for (int i = 0; i < abPixels.Length; i++)
+				abPixels[i] = (byte)(i % m_iWidth + i / m_iWidth + uId);
+			return (IntPtr)Jalrono.LFR.NativeRuntime.CreateImage(m_iWidth, m_iHeight, uId, m_xClock.Elapsed.TotalSeconds, abPixels);
 		}
 
 		public void SetProperty(EProperty eProperty, int iValue)
@@ -155,7 +170,7 @@ namespace Jalrono.CameraNet.GigESim
 			return ESetIpCode.Ok;
 		}
 
-		// Takes the first address of the adapter's subnet that neither the adapter nor another camera on it uses.
+		// Takes the first address of the adapter's subnet that neither the adapter, its gateway nor another camera on it uses.
 		public ESetIpCode ForceValidIP()
 		{
 			if (m_bOpen)
@@ -163,13 +178,13 @@ namespace Jalrono.CameraNet.GigESim
 			foreach (var xAdapter in _AdapterAddresses())
 			{
 				uint uNet = xAdapter.Key & xAdapter.Value;
+				IPAddress xGateway = _Adapter().GetIPProperties().GatewayAddresses.Select(x => x.Address)
+					.FirstOrDefault(x => _IsV4(x) && (_U(x) & xAdapter.Value) == uNet) ?? IPAddress.Any;
 				for (uint uHost = 1; uHost < ~xAdapter.Value; uHost++)
 				{
 					uint uIP = uNet | uHost;
-					if (uIP == xAdapter.Key || m_xDriver.m_lCameras.Any(x => x != this && x.Adapter.Id == Adapter.Id && _U(x.m_xIP) == uIP))
+					if (uIP == xAdapter.Key || uIP == _U(xGateway) || m_xDriver.m_lCameras.Any(x => x != this && x.Adapter.Id == Adapter.Id && _U(x.m_xIP) == uIP))
 						continue;
-					IPAddress xGateway = _Adapter().GetIPProperties().GatewayAddresses.Select(x => x.Address)
-						.FirstOrDefault(x => _IsV4(x) && (_U(x) & xAdapter.Value) == uNet) ?? IPAddress.Any;
 					_Store(_A(uIP), _A(xAdapter.Value), xGateway, false);
 					return ESetIpCode.Ok;
 				}

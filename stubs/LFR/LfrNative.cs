@@ -1,6 +1,5 @@
 // Stand-in for the native light-field runtime (Jalrono::LFR): its opaque classes, and native-side objects kept behind handles.
 using System;
-using System.Diagnostics;
 using System.Runtime.InteropServices;
 
 public struct CRxImage { }
@@ -43,9 +42,6 @@ namespace Jalrono.LFR
 		[StructLayout(LayoutKind.Sequential)]
 		internal struct SImage { public int iWidth, iHeight; public uint uId; public double dTimestamp; }
 
-		static uint sm_uImageId;
-		static readonly Stopwatch sm_xClock = Stopwatch.StartNew();
-
 		/// <summary>A native-side object: the pointer is a handle to the object the runtime keeps.</summary>
 		public static T* Create<T>(object xObject) where T : unmanaged => (T*)GCHandle.ToIntPtr(GCHandle.Alloc(xObject));
 
@@ -53,16 +49,14 @@ namespace Jalrono.LFR
 
 		public static void Release(void* p) => GCHandle.FromIntPtr((IntPtr)p).Free();
 
-		/// <summary>Captures a gray image (zeroed pixels) with the next id and the runtime clock's time in seconds.</summary>
-		public static CRxImage* CaptureImage(int iWidth, int iHeight)
+		/// <summary>A gray image of the runtime, as a camera device delivers it: size, id and time in seconds, then a byte a pixel.
+		/// The stand-in runtime keeps every image for its whole run.</summary>
+		public static CRxImage* CreateImage(int iWidth, int iHeight, uint uId, double dTimestamp, byte[] abPixels)
 		{
-			int n = sizeof(SImage) + iWidth * iHeight;
-			SImage* p = (SImage*)Marshal.AllocHGlobal(n);
-			for (int i = 0; i < n; i++) ((byte*)p)[i] = 0;
-			*p = new SImage { iWidth = iWidth, iHeight = iHeight, uId = ++sm_uImageId, dTimestamp = sm_xClock.Elapsed.TotalSeconds };
+			SImage* p = (SImage*)Marshal.AllocHGlobal(sizeof(SImage) + abPixels.Length);
+			*p = new SImage { iWidth = iWidth, iHeight = iHeight, uId = uId, dTimestamp = dTimestamp };
+			Marshal.Copy(abPixels, 0, (IntPtr)(p + 1), abPixels.Length);
 			return (CRxImage*)p;
 		}
-
-		public static void ReleaseImage(CRxImage* p) => Marshal.FreeHGlobal((IntPtr)p);
 	}
 }

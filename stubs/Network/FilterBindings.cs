@@ -8,7 +8,6 @@ namespace Jalrono.Net.Network
 		// Installed filter drivers (ID name -> description); each is bound to every adapter and active there until disabled.
 		public static readonly Dictionary<string, string> Installed = new Dictionary<string, string>();
 		private static readonly HashSet<string> sm_xDisabled = new HashSet<string>();
-		private static int sm_iFirewallProfiles;
 
 		public static void Install(string sIDName, string sDescription)
 		{
@@ -28,15 +27,10 @@ namespace Jalrono.Net.Network
 				sm_xDisabled.Add(sNicId + "/" + sIDName);
 		}
 
-		// iProfile: 1 domain, 2 private, 4 public (NET_FW_PROFILE2_*).
+		// iProfile: 1 domain, 2 private, 4 public (NET_FW_PROFILE2_*). There is no Windows Firewall here: every profile is off.
 		public static bool IsFirewallOn(int iProfile)
 		{
-			return (sm_iFirewallProfiles & iProfile) != 0;
-		}
-
-		public static void SetFirewall(int iProfile, bool bOn)
-		{
-			sm_iFirewallProfiles = bOn ? sm_iFirewallProfiles | iProfile : sm_iFirewallProfiles & ~iProfile;
+			return false;
 		}
 	}
 }

@@ -32,8 +32,8 @@ namespace Jalrono.NET
     }
 
     /// <summary>
-    /// Full lowercase name, the counterpart of FromName. None gives "none", while FromName maps
-    /// only an empty string to None.
+    /// Full lowercase name, the counterpart of FromName. None gives "none"; FromName maps it, and
+    /// an empty string, back to None.
     /// </summary>
     public static String ToName(EUnit eUnit)
     {
@@ -77,12 +77,12 @@ namespace Jalrono.NET
     }
 
     /// <summary>
-    /// "none", the name that ToName gives for None, is not recognised here and comes back as
-    /// Unknown, so None does not survive a round trip.
+    /// "none", the name that ToName gives for None, and the empty string both give None.
     /// </summary>
     public static EUnit FromName(String sUnit)
     {
       if (sUnit == "")               return EUnit.None          ;
+      if (sUnit == "none")           return EUnit.None          ;
       if (sUnit == "picometer")      return EUnit.Picometer     ;
       if (sUnit == "nanometer")      return EUnit.Nanometer     ;
       if (sUnit == "micrometer")     return EUnit.Micrometer    ;

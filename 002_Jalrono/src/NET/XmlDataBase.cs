@@ -413,9 +413,9 @@ namespace Jalrono.NET
 				return false;
 			}
 
-			// select first for sanity
-			if (this.Count > 0) this.SelectedIndex = 0;
-			else this.SelectedIndex = -1;
+			// select first for sanity; the removed root has no parent any more, so select through the kept one
+			m_xmlRoot = xmlParent.SelectSingleNode(m_sRootName) as XmlElement;
+			this.SelectedIndex = m_xmlRoot != null ? 0 : -1;
 
 			return true;
 		}

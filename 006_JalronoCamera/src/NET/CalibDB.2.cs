@@ -83,7 +83,7 @@ namespace Jalrono.Camera.NET
       {
         System.Reflection.FieldInfo xField = typeof(CalibMLAData).GetField(sm_asMLA[i + 1]);
         string sText = m_xmlElMLA[sm_asMLA[i]].InnerText;
-        xField.SetValue(xMLAData, xField.FieldType == typeof(double[]) ? (object)sText.Split(',').Select(s => double.Parse(s, m_NFI)).ToArray() : Convert.ChangeType(sText, xField.FieldType, m_NFI));
+        xField.SetValue(xMLAData, xField.FieldType == typeof(double[]) ? (object)sText.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => double.Parse(s, m_NFI)).ToArray() : Convert.ChangeType(sText, xField.FieldType, m_NFI));
       }
       return true;
     }

@@ -803,7 +803,8 @@ namespace RxCameraNetConfig
                 }
                 else
                 {
-                    MessageBox.Show("The image acquisition timed out.", "Something went wrong!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show("THe image acquisition timed out.", "Something went wrong!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show("Fail!");
                 }
                 groupBox_Cam.Enabled = true;
             }

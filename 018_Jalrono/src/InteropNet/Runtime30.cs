@@ -74,7 +74,8 @@ namespace Jalrono.InteropNet.Runtime30
 			void Trigger();
 			void SetProperty(EProperty eProperty, int iValue);
 			int GetProperty(EProperty eProperty);
-			event Action ImageCaptured;
+			// Hands on each captured frame, a CRxImage* of the runtime.
+			event Action<IntPtr> ImageCaptured;
 		}
 
 		// The IP settings of a GigE device (IIPCamera in the native runtime).

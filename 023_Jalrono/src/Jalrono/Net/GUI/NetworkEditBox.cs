@@ -22,6 +22,7 @@ namespace Jalrono.Net.GUI
 
 		private bool m_bHandled = false;
 		private bool m_bProcessed = false;
+		private bool m_bAutoMoved = false;
 		private System.Windows.Forms.TextBox textBox1;
 		private System.Windows.Forms.TextBox textBox2;
 		private System.Windows.Forms.TextBox textBox3;
@@ -262,15 +263,21 @@ namespace Jalrono.Net.GUI
 			// These flags are reset on every key, and KeyPress reads them for the same keystroke.
 			m_bHandled = false;
 			m_bProcessed = false;
+			bool bAutoMoved = m_bAutoMoved;
+			m_bAutoMoved = false;
 
 			System.Windows.Forms.TextBox guiTextBox = (System.Windows.Forms.TextBox)sender;
 			// A separator key or space jumps to the next part with its text selected, so typing
-			// replaces it. m_bHandled keeps the character out of the box.
+			// replaces it; right after a full part moved on by itself it stays in the part it moved to.
+			// m_bHandled keeps the character out of the box.
 			if(e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Oemcomma || e.KeyCode == Keys.Decimal ||  e.KeyCode == Keys.Space)
 			{
-				System.Windows.Forms.TextBox guiNextTextBox = (System.Windows.Forms.TextBox)guiTextBox.Tag;
-				guiNextTextBox.Focus();
-				guiNextTextBox.SelectAll();
+				if(!bAutoMoved)
+				{
+					System.Windows.Forms.TextBox guiNextTextBox = (System.Windows.Forms.TextBox)guiTextBox.Tag;
+					guiNextTextBox.Focus();
+					guiNextTextBox.SelectAll();
+				}
 				m_bHandled = true;
 			}
 			else if(e.KeyCode == Keys.Left && guiTextBox.SelectionStart == 0)
@@ -340,6 +347,7 @@ namespace Jalrono.Net.GUI
 						System.Windows.Forms.TextBox guiNextTextBox = (System.Windows.Forms.TextBox)guiTextBox.Tag;
 						guiNextTextBox.Focus();
 						guiNextTextBox.SelectAll();
+						m_bAutoMoved = true;
 					}
 				}
 			}

@@ -1,3 +1,4 @@
+using System;
 using App.Imaging.Net;
 using Jalrono.InteropNet.Runtime30.Camera;
 
@@ -63,11 +64,11 @@ namespace Jalrono.LFR.Net
             m_xDevice.GetNative().SetProperty(eProperty, iValue);
         }
 
-        private void _OnImageCaptured()
+        private unsafe void _OnImageCaptured(IntPtr pxImage)
         {
             var xHandler = ImageCaptured;
             if (xHandler != null)
-                xHandler(new ConstImage(), m_uCamIdx);
+                xHandler(new ConstImage((CRxImage*)pxImage), m_uCamIdx);
         }
     }
 }
