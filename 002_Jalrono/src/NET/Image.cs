@@ -148,9 +148,9 @@ public class Image : IImage, IDisposable
         return false;
     }
 
-    // The product is computed in Int32, so large images overflow before the uint cast. For
-    // example, 40000 × 40000 × 4 wraps to a smaller size.
-    m_pvData = Marshal.AllocHGlobal(new IntPtr((long)(uint)(m_xFormat.iHeight * m_xFormat.iWidth * iBytesPPixel))).ToPointer();
+    // The product is computed in Int64, so large images keep their full size. For
+    // example, 40000 × 40000 × 4 does not wrap.
+    m_pvData = Marshal.AllocHGlobal(new IntPtr((long)m_xFormat.iHeight * m_xFormat.iWidth * iBytesPPixel)).ToPointer();
     return true;
   }
 
