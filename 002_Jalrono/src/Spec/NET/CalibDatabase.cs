@@ -29,7 +29,16 @@ namespace Jalrono.Spec.NET
   /// </summary>
   public class CalibDatabase : XmlSerializable<CalibDatabase>
   {
+    [XmlIgnore]
     public Version Version;
+
+    [XmlElement("Version")]
+    public String VersionString
+    {
+      get { return Version == null ? null : Version.ToString(); }
+      set { Version = String.IsNullOrEmpty(value) ? new Version() : new Version(value); }
+    }
+
     public String CameraName;
     public String CameraSerial;
     public CameraLF CameraSpecification;
@@ -37,8 +46,8 @@ namespace Jalrono.Spec.NET
 
     public CalibDatabase() : base()
     {
-      // Placeholder values. Version is a class without a parameterless constructor, which
-      // XmlSerializer cannot round-trip as written.
+      // Placeholder values. Version is written and read through VersionString, since its
+      // components are read-only.
       Version = new Version(1, 2, 3, 4);
       CameraName = "CameraName";
       CameraSerial = "CameraSerial";
