@@ -44,9 +44,9 @@ namespace Jalrono.Camera.NET
     [return: MarshalAs(UnmanagedType.U1)]
     public bool New(string sDBFile, string sCameraID)
     {
-      // This replaces any document already held without calling Reset, so the lens and
-      // lens-setting elements and the stored save values from an earlier document remain until
-      // Close.
+      // This calls Reset before replacing any document already held, so the lens and
+      // lens-setting elements and the stored save values from an earlier document are cleared.
+      Reset();
       m_xmlDoc = new XmlDocument();
       m_sDBFile = sDBFile;
       m_xmlDoc.AppendChild(m_xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", "yes"));
