@@ -122,7 +122,7 @@ namespace Jalrono.Camera.NET
                 // comparison ignores build and revision. A name with fewer than five dot-separated
                 // parts or non-numeric version parts throws here, outside the per-driver try
                 // block, and ends the whole scan.
-                deviceDll.FileVersion = new Version(aParts[3] + "." + aParts[4] + ".0.0");
+                deviceDll.FileVersion = new Version(aParts[3] + "." + aParts[4].Replace("x64", "") + ".0.0");
                 lDlls.Add(deviceDll);
             }
 
