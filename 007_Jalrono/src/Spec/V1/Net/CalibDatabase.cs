@@ -495,41 +495,41 @@ namespace Jalrono.Spec.V1.Net
             #region read values
             // A missing element, or text that does not parse, sets the field to 0, not to the
             // constructor default. For example, a missing <scale> gives 0 rather than 1.
-            // NumberStyles.Number accepts a sign, surrounding whitespace and group separators, but
-            // no exponent.
+            // NumberStyles.Number accepts a sign, surrounding whitespace and group separators; floats
+            // also take an exponent, which the writer uses for small values such as 5E-05.
             xmlNode = xmlDocument.SelectSingleNode("//x");
             // SelectSingleNode returns the first match in document order, so duplicate elements
             // after the first are ignored.
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fX))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fX))
                 fX = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//y");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fY))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fY))
                 fY = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//angle");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fAngle))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fAngle))
                 fAngle = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//scale");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fScale))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fScale))
                 fScale = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//misize");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fMISize))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fMISize))
                 fMISize = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//pix_size_x");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fPixSizeX))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fPixSizeX))
                 fPixSizeX = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//pix_size_y");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fPixSizeY))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fPixSizeY))
                 fPixSizeY = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//lens_border");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fLensBorder))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fLensBorder))
                 fLensBorder = 0.0f;
             // lens_type_count is read before the lists below because their expected lengths depend
             // on it.
@@ -553,7 +553,7 @@ namespace Jalrono.Spec.V1.Net
                 iLensGridReflectY = 0;
             xmlNode = xmlDocument.SelectSingleNode("//tcp_virt_depth");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fTCPVirtDepth))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fTCPVirtDepth))
                 fTCPVirtDepth = 0.0f;
             xmlNode = xmlDocument.SelectSingleNode("//rad_dist_type");
             if (xmlNode == null || !UInt32.TryParse(xmlNode.InnerXml,
@@ -565,7 +565,7 @@ namespace Jalrono.Spec.V1.Net
                 uRadDistParCnt = 0;
             xmlNode = xmlDocument.SelectSingleNode("//mla_sens_dist");
             if (xmlNode == null || !Single.TryParse(xmlNode.InnerXml,
-                System.Globalization.NumberStyles.Number, provider, out fMlaSensDist))
+                System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out fMlaSensDist))
                 fMlaSensDist = 0.0f;
             #endregion
 
@@ -580,9 +580,9 @@ namespace Jalrono.Spec.V1.Net
                 if (sValArray.Length == 2)
                 {
                     afLensBaseX = new float[2];
-                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number, provider, out afLensBaseX[0]))
+                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensBaseX[0]))
                         afLensBaseX[0] = 0.0f;
-                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number, provider, out afLensBaseX[1]))
+                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensBaseX[1]))
                         afLensBaseX[1] = 0.0f;
                 }
             }
@@ -593,9 +593,9 @@ namespace Jalrono.Spec.V1.Net
                 if (sValArray.Length == 2)
                 {
                     afLensBaseY = new float[2];
-                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number, provider, out afLensBaseY[0]))
+                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensBaseY[0]))
                         afLensBaseY[0] = 0.0f;
-                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number, provider, out afLensBaseY[1]))
+                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensBaseY[1]))
                         afLensBaseY[1] = 0.0f;
                 }
             }
@@ -606,9 +606,9 @@ namespace Jalrono.Spec.V1.Net
                 if (sValArray.Length == 2)
                 {
                     afLensSubGridBase = new float[2];
-                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number, provider, out afLensSubGridBase[0]))
+                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensSubGridBase[0]))
                         afLensSubGridBase[0] = 0.0f;
-                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number, provider, out afLensSubGridBase[1]))
+                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensSubGridBase[1]))
                         afLensSubGridBase[1] = 0.0f;
                 }
             }
@@ -619,9 +619,9 @@ namespace Jalrono.Spec.V1.Net
                 if (sValArray.Length == 2)
                 {
                     afRadDistCenter = new float[2];
-                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number, provider, out afRadDistCenter[0]))
+                    if (!Single.TryParse(sValArray[0], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afRadDistCenter[0]))
                         afRadDistCenter[0] = 0.0f;
-                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number, provider, out afRadDistCenter[1]))
+                    if (!Single.TryParse(sValArray[1], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afRadDistCenter[1]))
                         afRadDistCenter[1] = 0.0f;
                 }
             }
@@ -636,9 +636,9 @@ namespace Jalrono.Spec.V1.Net
                     afLensGridOffset = new float[2 * iLensTypeCount];
                     for (int i = 0; i < iLensTypeCount; i++)
                     {
-                        if (!Single.TryParse(sValArray[2 * i], System.Globalization.NumberStyles.Number, provider, out afLensGridOffset[2 * i]))
+                        if (!Single.TryParse(sValArray[2 * i], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensGridOffset[2 * i]))
                             afLensGridOffset[2 * i] = 0.0f;
-                        if (!Single.TryParse(sValArray[2 * i + 1], System.Globalization.NumberStyles.Number, provider, out afLensGridOffset[2 * i + 1]))
+                        if (!Single.TryParse(sValArray[2 * i + 1], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensGridOffset[2 * i + 1]))
                             afLensGridOffset[2 * i + 1] = 0.0f;
                     }
                 }
@@ -653,7 +653,7 @@ namespace Jalrono.Spec.V1.Net
                     afLensVirtDepthMin = new float[iLensTypeCount];
                     for (int i = 0; i < iLensTypeCount; i++)
                     {
-                        if (!Single.TryParse(sValArray[i], System.Globalization.NumberStyles.Number, provider, out afLensVirtDepthMin[i]))
+                        if (!Single.TryParse(sValArray[i], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensVirtDepthMin[i]))
                             afLensVirtDepthMin[i] = 0.0f;
                     }
                 }
@@ -667,7 +667,7 @@ namespace Jalrono.Spec.V1.Net
                     afLensVirtDepthMax = new float[iLensTypeCount];
                     for (int i = 0; i < iLensTypeCount; i++)
                     {
-                        if (!Single.TryParse(sValArray[i], System.Globalization.NumberStyles.Number, provider, out afLensVirtDepthMax[i]))
+                        if (!Single.TryParse(sValArray[i], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afLensVirtDepthMax[i]))
                             afLensVirtDepthMax[i] = 0.0f;
                     }
                 }
@@ -683,7 +683,7 @@ namespace Jalrono.Spec.V1.Net
                 // eight zeros. The count is not checked against rad_dist_par_cnt.
                 for (int i = 0; i < sValArray.Length && i < 10; i++)
                 {
-                    if (!Single.TryParse(sValArray[i], System.Globalization.NumberStyles.Number, provider, out afRadDistPar[i]))
+                    if (!Single.TryParse(sValArray[i], System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowExponent, provider, out afRadDistPar[i]))
                         afRadDistPar[i] = 0.0f;
                 }
             }
