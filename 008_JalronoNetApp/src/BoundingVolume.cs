@@ -30,13 +30,14 @@ namespace Jalrono.Net.App
         //------------------------------------------------
         public BoundingVolume(Vector3D vCenter, double dRadius )
         {
-            // The centre and one point at radius along X are stored; the extents are not computed,
-            // since the update flag stays false here.
+            // The centre and one point at radius along X are stored; the extents are computed
+            // on first use, since the update flag is set here.
             m_lvPoints = new List<Vector3D>();
             m_vMin = new Vector3D();
             m_vMax = new Vector3D();
             m_lvPoints.Add(vCenter);
             m_lvPoints.Add(vCenter + new Vector3D(dRadius,0,0));
+            m_bMinMaxUpdateRequested = true;
         }
         //------------------------------------------------
         public bool IsValid()
