@@ -1130,7 +1130,8 @@ namespace Jalrono.Net.App
             if( m_bEventsEnabled == false ) return;
             // Commits the spin value so that PickingArea gives the typed number when the host
             // handles the action.
-            barManager1.ActiveEditItemLink.PostEditor(); 
+            if( barManager1.ActiveEditItemLink != null )
+                barManager1.ActiveEditItemLink.PostEditor(); 
             ActionFired(Jalrono.Net.App.CluToolbar.EAction.PickerSizeChanged);
         }
         //==================================================================================
