@@ -158,8 +158,8 @@ namespace Jalrono.Net.App
         {
             get
             {
-                // Returns the live array; editing its elements bypasses change notification.
-                return m_xCroppingBorder;
+                // Returns a copy; assign the edited array back to apply and report the change.
+                return (double[])m_xCroppingBorder.Clone();
             }
 
             set
@@ -168,9 +168,9 @@ namespace Jalrono.Net.App
                 // differ element by element.
                 if (!m_xCroppingBorder.SequenceEqual(value))
                 {
-                    // Stores the caller's array itself, so later writes into it change the border
-                    // without raising ImageCrop.
-                    m_xCroppingBorder = value;
+                    // Stores a copy of the caller's array, so later writes into it do not change
+                    // the border.
+                    m_xCroppingBorder = (double[])value.Clone();
                     _Changed(EParameter.ImageCrop);
                 }
             }
