@@ -761,6 +761,8 @@ namespace RxCameraNetConfig
             {
                 args.sError = "Exception attaching to event: " + ex.ToString();
                 args.bErrorWithString = true;
+                cam.Stop();
+                cam.Close();
                 return;
             }
             try
