@@ -1430,14 +1430,14 @@ internal partial class Module1
 			// The calibration stores doubles while device properties are floats, so values are
 			// narrowed here and may lose precision.
 			float uiValue = Convert.ToSingle(focus);
-			device.GetProperty(EProperty.PROP_COMMON_FOCUS, ref uiValue);
+			device.SetProperty(EProperty.PROP_COMMON_FOCUS, uiValue);
 		}
 		if (hasIris)
 		{
 			double iris = 0.0;
 			calibDB.GetMainLensIris(ref iris);
 			float uiValue = Convert.ToSingle(iris);
-			device.GetProperty(EProperty.PROP_COMMON_IRIS, ref uiValue);
+			device.SetProperty(EProperty.PROP_COMMON_IRIS, uiValue);
 		}
 		return true;
 	}
