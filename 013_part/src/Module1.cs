@@ -1491,14 +1491,14 @@ internal unsafe partial class Module1
 			double dFocus = 0.0;
 			calibDB.GetMainLensFocus(ref dFocus);
 			float fFocus = Convert.ToSingle(dFocus);
-			device.GetProperty(PropMainLensFocus, ref fFocus);
+			device.SetProperty(PropMainLensFocus, fFocus);
 		}
 		if (bHasIris)
 		{
 			double dIris = 0.0;
 			calibDB.GetMainLensIris(ref dIris);
 			float fIris = Convert.ToSingle(dIris);
-			device.GetProperty(PropMainLensIris, ref fIris);
+			device.SetProperty(PropMainLensIris, fIris);
 		}
 		return true;
 	}
