@@ -248,8 +248,9 @@ namespace Jalrono.Camera.Net
                     {
                         // Each DLL is compared with every DLL of the same model, itself included,
                         // so both rules run independently. A build with a configuration suffix is
-                        // dropped whenever a plain build of that model exists.
-                        if (device.Configuration != "" && deviceOther.Configuration == "")
+                        // dropped whenever a plain build of that model with the same or a higher
+                        // version exists.
+                        if (device.Configuration != "" && deviceOther.Configuration == "" && !(deviceOther.FileVersion < device.FileVersion))
                             device.DontUse   = true;
                         // Only the highest FileVersion per model is kept: with 3.1 and 3.2 of one
                         // model, 3.1 gets DontUse.
