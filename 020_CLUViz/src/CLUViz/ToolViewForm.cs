@@ -103,9 +103,18 @@ namespace CLUViz
          protected static void _ApplicationRun(Object oParams)
          {
             SCreateParams xParams = (SCreateParams)oParams;
-            ToolViewForm xForm = new ToolViewForm(xParams);
-            // If the constructor throws, this line and Set are never reached, and ShowNew keeps
-            // waiting on the event.
+            ToolViewForm xForm;
+            try
+            {
+               xForm = new ToolViewForm(xParams);
+            }
+            catch (System.Exception xEx)
+            {
+               // The error is handed to ShowNew, which is released by the event and rethrows it.
+               sm_xCreateError = xEx;
+               sm_xEvent.Set();
+               return;
+            }
             sm_dictHandleToForm[xParams.iHandle] = xForm;
             sm_xEvent.Set();
             System.Windows.Forms.Application.Run(xForm);
@@ -190,6 +199,12 @@ namespace CLUViz
                // overlapping calls from several threads are not coordinated here.
                sm_xEvent.Wait();
                sm_xEvent.Reset();
+               if (sm_xCreateError != null)
+               {
+                  Exception xCreateError = sm_xCreateError;
+                  sm_xCreateError = null;
+                  throw xCreateError;
+               }
                // This reads the shared counter again rather than using the value stored in
                // xParams.
                iHandle = sm_iLastHandle;
@@ -317,6 +332,7 @@ namespace CLUViz
          /// </summary>
          protected static Dictionary<int, ToolViewForm> sm_dictHandleToForm = new Dictionary<int, ToolViewForm>();
          protected static System.Threading.ManualResetEventSlim sm_xEvent = new System.Threading.ManualResetEventSlim();
+         private static Exception sm_xCreateError = null;
       }
 
    }
