@@ -206,6 +206,11 @@ namespace Jalrono.Net
             xmlReader.MoveToContent();
             Byte[] compressed = Convert.FromBase64String(xmlReader.ReadElementContentAsString());
             xmlReader.MoveToContent();
+            if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.LocalName == "CompressionRatio")
+            {
+                xmlReader.Skip();
+                xmlReader.MoveToContent();
+            }
             // create image of specified size and type
             if (iHeight < 0 || createdWidth < 0 || !Create(createdWidth, iHeight, createdPixelType, createdDataType))
             {
