@@ -85,10 +85,10 @@ namespace Jalrono.Net
 			if (string.IsNullOrEmpty(sPath))
 				return "";
 
-			// Forward slashes become backslashes, and one trailing separator is removed before the
-			// path is made absolute. Example: "c:/data/" becomes "c:\data".
+			// Forward slashes become backslashes, and one trailing separator is removed (except on a
+			// drive root) before the path is made absolute. Example: "c:/data/" becomes "c:\data".
 			sPath = sPath.Replace("/", "\\");
-			if (sPath.LastIndexOf("\\") == sPath.Length - 1)
+			if (sPath.LastIndexOf("\\") == sPath.Length - 1 && !sPath.EndsWith(":\\"))
 				sPath = sPath.Substring(0, sPath.Length - 1);
 
 			// A relative path resolves against the current working directory.
