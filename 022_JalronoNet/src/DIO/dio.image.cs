@@ -161,7 +161,7 @@ namespace Jalrono.Net.DIO
 					if(string.IsNullOrEmpty(sExt))
 						throw RxException.CreateFirst("Invalid file name.", "Jalrono.Net.DIO.Image.cpp", "Jalrono::Net::DIO::Image::Save", 181, new object[0]);
 
-					fs = new System.IO.FileStream(sFilename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
+					fs = new System.IO.FileStream(sFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
 					Save(pImage, fs, ExtToCodec(sExt));
 				}catch(System.Exception ex){
 					throw RxException.Create("Error saving image to file", "Jalrono.Net.DIO.Image.cpp", "Jalrono::Net::DIO::Image::Save", 192, ex, new object[0]);
@@ -189,6 +189,7 @@ namespace Jalrono.Net.DIO
 			BitmapDecoder decoder = null;
 			// Opened read-only with shared read access, so other readers are not blocked.
 			System.IO.FileStream fs = new System.IO.FileStream(sFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+			try{
 
 			// The extension chooses the decoder by checking WPF's own extension lists, tested in
 			// this order.
@@ -242,6 +243,9 @@ namespace Jalrono.Net.DIO
 				fs.Close();
 			} else {
 				throw RxException.CreateFirst("Image dimension is zero. Error decoding Image.", "Jalrono.Net.DIO.Image.cpp", "Jalrono::Net::DIO::Image::Load", 292, new object[0]);
+			}
+			}finally{
+				fs.Close();
 			}
 		}
 
