@@ -71,8 +71,8 @@ namespace Jalrono.Net
 				// has a different name fails to load.
 				XmlElement xmlRootTemp = (XmlElement)(m_xmlDoc.SelectSingleNode( m_sRootName ));
 				m_xmlRoot		= xmlRootTemp;
-				// m_xmlRoot is already null at this point, yet m_xmlDoc stays set after this
-				// throw.
+				// m_xmlRoot is already null at this point; both fields are cleared when this
+				// throw is caught below.
 				if ( xmlRootTemp == null )
 				{
 					throw RxException.CreateFirst( "Invalid XML Element", "Jalrono.Net.XmlFileBase.cpp", "Jalrono::Net::XmlFileBase::Load", 167, new object[0] );
@@ -80,6 +80,8 @@ namespace Jalrono.Net
 			}
 			catch( System.Exception xGen )
 			{
+				m_xmlDoc	= null;
+				m_xmlRoot	= null;
 				throw RxException.Create( "Error loading XML document", "Jalrono.Net.XmlFileBase.cpp", "Jalrono::Net::XmlFileBase::Load", 172, xGen, new object[0] );
 			}
 			
