@@ -41,7 +41,8 @@ public class FixedHeightUserControlDesigner : ControlDesigner
 	{
 		get
 		{
-			return System.Windows.Forms.Design.SelectionRules.Moveable 
+			return System.Windows.Forms.Design.SelectionRules.Visible
+              | System.Windows.Forms.Design.SelectionRules.Moveable 
               | System.Windows.Forms.Design.SelectionRules.LeftSizeable 
               | System.Windows.Forms.Design.SelectionRules.RightSizeable;
 		}
