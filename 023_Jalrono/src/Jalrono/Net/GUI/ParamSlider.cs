@@ -672,9 +672,13 @@ namespace Jalrono.Net.GUI
             
             
             // Measures with the same font as OnPaint so the layout rectangle fits the drawn text.
-            Font xValFont = new Font("Segoe UI", 8.25F );
-            m_xValFont = xValFont;
-            Size xTextSize = TextRenderer.MeasureText( CreateGraphics(), m_sVal, xValFont );
+            if ( m_xValFont == null ) m_xValFont = new Font("Segoe UI", 8.25F );
+            Font xValFont = m_xValFont;
+            Size xTextSize;
+            using ( Graphics xGraphics = CreateGraphics() )
+            {
+                xTextSize = TextRenderer.MeasureText( xGraphics, m_sVal, xValFont );
+            }
             m_xValFontSize = xTextSize;
             
             Invalidate();
