@@ -181,7 +181,7 @@ namespace Jalrono.Net.GUI
 
         // Descriptions are matched to items by index; items past the end of the collection, or
         // with a null entry, show the heading line only.
-        if (ItemsDescriptions.Count > e.Index && ItemsDescriptions[e.Index] != null)
+        if (ItemsDescriptions != null && ItemsDescriptions.Count > e.Index && ItemsDescriptions[e.Index] != null)
         {
           Point pt2 = new Point(e.Bounds.X + distance, e.Bounds.Y + 18);
 
