@@ -108,6 +108,7 @@ public class Line : PictureBox {
   /// the fade would no longer span the line.
   /// </summary>
   protected override void OnSizeChanged(EventArgs e) {
+    base.OnSizeChanged(e);
     _UpdateBrush();
     Invalidate();
   }
