@@ -48,7 +48,7 @@ namespace Jalrono.Net
             if (xFormat.Width <= 0 || xFormat.Height <= 0 || xFormat.GetBytesPerPixel() <= 0)
                 return false;
             m_xFormat = new ImageFormat(xFormat);
-            m_pvData = Marshal.AllocHGlobal((IntPtr)(long)m_xFormat.GetByteCount()).ToPointer();
+            m_pvData = Marshal.AllocHGlobal(new IntPtr((long)m_xFormat.Height * m_xFormat.Width * m_xFormat.GetBytesPerPixel())).ToPointer();
             return true;
         }
 
