@@ -45,8 +45,8 @@ namespace Jalrono.NET
 
 		/// <summary>
 		/// Null or empty input gives an empty string. Forward slashes become backslashes and one
-		/// trailing backslash is dropped. DirectoryInfo then resolves a relative path against the
-		/// current directory.
+		/// trailing backslash is dropped, except on a drive root such as "c:\". DirectoryInfo then
+		/// resolves a relative path against the current directory.
 		/// </summary>
 		public static String Normalize(String sPath)
 		{
@@ -59,7 +59,7 @@ namespace Jalrono.NET
 			sPath = sPath.Replace("/", "\\");
 
 			//remove last backslash
-			if(sPath.LastIndexOf("\\") == sPath.Length - 1)
+			if(sPath.LastIndexOf("\\") == sPath.Length - 1 && !sPath.EndsWith(":\\"))
 			{ 
 				sPath = sPath.Substring(0, sPath.Length - 1);
 			}
