@@ -343,6 +343,8 @@ namespace Jalrono.NET.DIO
 			// OnLoad caching reads the whole image while the decoder is constructed, which is why
 			// the stream can be closed before the frame is returned. Only the first frame is used.
 			System.IO.Stream imageStreamSource = new FileStream(sFilename, FileMode.Open, FileAccess.Read, FileShare.Read);
+			try
+			{
 
 			if(imageStreamSource == null)
 			{
@@ -396,6 +398,11 @@ namespace Jalrono.NET.DIO
 
 			imageStreamSource.Close();
 			throw new Exception("Unsupported image file extension '" + sExt + "'.");
+			}
+			finally
+			{
+				imageStreamSource.Close();
+			}
 		}
 
 		/// <summary>
