@@ -112,6 +112,8 @@ namespace Jalrono.Net
 			}
 			catch (Exception ex)
 			{
+				m_xmlDoc = null;
+				m_xmlRoot = null;
 				throw RxException.Create("Error loading XML document", 
 					"Jalrono.Net.XmlFileBase.cpp", "Jalrono::Net::XmlFileBase::Load", 172, ex);
 			}
