@@ -99,7 +99,7 @@ namespace Jalrono.NET
 		public bool Load(string sFilename)
 		{
 			// The previous document is replaced before loading, so a failed load leaves the object
-			// without the old content.
+			// without the old content and without a document.
 			m_xmlDoc = new XmlDocument();
 			try
 			{
@@ -107,13 +107,18 @@ namespace Jalrono.NET
 			}
 			catch(Exception)
 			{
+				m_xmlDoc = null;
 				return false;
 			}
 
 			// get root
 			XmlElement xmlElement = (XmlElement)m_xmlDoc.SelectSingleNode(m_sRootName);
 			m_xmlRoot = xmlElement;
-			if (xmlElement == null) return false;
+			if (xmlElement == null)
+			{
+				m_xmlDoc = null;
+				return false;
+			}
 			
 			// post process
 			if (!OnDocLoaded())
