@@ -68,6 +68,7 @@ namespace Jalrono.Tests
 			Directory.CreateDirectory(sDir);
 			string sFile = typeof(DeviceDriver).Assembly.Location;
 			File.Copy(sFile, Path.Combine(sDir, Path.GetFileName(sFile)));
+			File.Copy(sFile, Path.Combine(sDir, "Jalrono.CameraNet.GigESim.3.1.x64.MTDLLD.dll"));	// newer build with a configuration: the one tried
 			var lErrors = new List<string>();
 			var xServer = new CameraServer();
 			xServer.StatusMessage += (eSrc, eMsg, sName, sMsg, iValue) => { if (eMsg == EStatusMsg.Error) lErrors.Add(sMsg); };

@@ -97,7 +97,7 @@ namespace Jalrono.Tests
 		public void CalibDatabaseV1WritesAndReadsBack()
 		{
 			var xMla = new Jalrono.Spec.V1.Net.MLA { fX = 1.25f, iLensTypeCount = 2, afLensGridOffset = new[] { 0.5f, 0, 0, 0.5f },
-				afLensVirtDepthMin = new[] { 1f, 2f }, afLensVirtDepthMax = new[] { 3f, 4f }, afRadDistPar = new[] { 0.1f, 0.2f } };
+				afLensVirtDepthMin = new[] { 1f, 2f }, afLensVirtDepthMax = new[] { 3f, 4f }, afRadDistPar = new[] { 0.1f, 0.2f }, fMlaSensDist = 5e-5f };
 			var xDb = new Jalrono.Spec.V1.Net.CalibDatabase { DBVersion = "1.0", CameraInfo = new Jalrono.Spec.V1.Net.Camera {
 				SerialNumber = "S1", DefaultMLA = xMla, Lenses = new System.Collections.Generic.List<Jalrono.Spec.V1.Net.Lens> {
 					new Jalrono.Spec.V1.Net.Lens { Name = "L", Settings = new System.Collections.Generic.List<Jalrono.Spec.V1.Net.Setting> {
@@ -110,6 +110,7 @@ namespace Jalrono.Tests
 			Assert.Equal(new[] { 0.5f, 0, 0, 0.5f }, xM.afLensGridOffset);
 			Assert.Equal(new[] { 3f, 4f }, xM.afLensVirtDepthMax);
 			Assert.Equal(0.2f, xM.afRadDistPar[1]);
+			Assert.Equal(5e-5f, xM.fMlaSensDist);	// written as 5E-05
 			var xSet = xBack.CameraInfo.Lenses[0].Settings[0];
 			Assert.Equal("w.png", xSet.WhiteImages[0]);
 			Assert.Equal(4, xSet.MainLens.Iris);
