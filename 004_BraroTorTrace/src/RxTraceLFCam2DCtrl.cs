@@ -158,7 +158,7 @@ namespace BraroTor.Trace
 				CRxLFCamera* xLFOptics = (CRxLFCamera*)Module1.@new(3776u);
 				try
 				{
-					m_pLFOptics = (xLFOptics != null) ? Module1.acr(xLFOptics) : null;
+					m_pLFOptics = (xLFOptics != null) ? Module1.CRxLFCamera_ctor(xLFOptics) : null;
 				}
 				catch
 				{
@@ -200,12 +200,12 @@ namespace BraroTor.Trace
 			// FinalizeOTL runs before the native camera is deleted.
 			FinalizeOTL();
 
-			// The pointer is acquired again before deletion to pair with the acr call in the
-			// constructor.
+			// The pointer is acquired again before deletion to pair with the CRxLFCamera_ctor call
+			// in the constructor.
 			CRxLFCamera* xLFOptics = m_pLFOptics;
 			if (xLFOptics != null)
 			{
-				Module1.acq(xLFOptics);
+				Module1.CRxLFCamera_dtor(xLFOptics);
 				Module1.delete(xLFOptics);
 			}
 
@@ -215,7 +215,7 @@ namespace BraroTor.Trace
 
 		protected void FinalizeOTL()
 		{
-			Module1.acj();
+			Module1.TraceFinalize();
 		}
 
 		/// <summary>
@@ -237,7 +237,7 @@ namespace BraroTor.Trace
 				if (!m_bSceneValid)
 					UpdateScene();
 				
-				Module1.abx();
+				Module1.Trace();
 
 				m_bTraceValid = true;
 				// A new trace makes the drawn rays and the measure histogram stale.
@@ -281,7 +281,7 @@ namespace BraroTor.Trace
 			}
 
 			// Pushes the filled MLA data into the native optics.
-			Module1.acf(xData, true);
+			Module1.SetMlaData(xData, true);
 		}
 
 		protected unsafe void FromXML(SRxImageSensorData* xData, RxXmlImageSensor xXml)
@@ -302,7 +302,7 @@ namespace BraroTor.Trace
 			xData->fSensorDist = xXml.CGSensorDist;
 			xData->nRefrSubstrate = xXml.CGMaterial.RefIdx;
 			
-			Module1.acg(xData, true);
+			Module1.SetImageSensorData(xData, true);
 		}
 
 		protected unsafe void ToXML(RxXmlMLA xXml, SRxMlaData* xData)

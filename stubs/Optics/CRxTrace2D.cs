@@ -205,12 +205,12 @@ namespace Dorbemex
 
 public static unsafe partial class Module1
 {
-	public static CRxLFCamera* acr(CRxLFCamera* p) { return p->construct(); }
-	public static void acq(CRxLFCamera* p) { p->destruct(); }
-	public static void acj() { Dorbemex.CRxTrace2D.Finish(); }
-	public static void abx() { Dorbemex.CRxTrace2D.Trace(); }
-	public static void acf(SRxMlaData* p, bool bUpdate) { Dorbemex.CRxTrace2D.SetMLA(p); }
-	public static void acg(SRxImageSensorData* p, bool bUpdate) { Dorbemex.CRxTrace2D.SetSensor(p); }
+	public static CRxLFCamera* CRxLFCamera_ctor(CRxLFCamera* p) { return p->construct(); }
+	public static void CRxLFCamera_dtor(CRxLFCamera* p) { p->destruct(); }
+	public static void TraceFinalize() { Dorbemex.CRxTrace2D.Finish(); }
+	public static void Trace() { Dorbemex.CRxTrace2D.Trace(); }
+	public static void SetMlaData(SRxMlaData* p, bool bUpdate) { Dorbemex.CRxTrace2D.SetMLA(p); }
+	public static void SetImageSensorData(SRxImageSensorData* p, bool bUpdate) { Dorbemex.CRxTrace2D.SetSensor(p); }
 	public static double abn(CRxLFCamera* p) { return Dorbemex.CRxTrace2D.MlaPosX; }
 	public static double abm(CRxLFCamera* p) { return p->getEffSensorDist(); }
 	public static double ceil(double d) { return Math.Ceiling(d); }
