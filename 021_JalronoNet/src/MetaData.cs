@@ -8,38 +8,32 @@ namespace Jalrono.Net
 {
     public class MetaData : IDisposable
     {
-        private bu m_xMetaData;
+        private MetaDataHolder m_xMetaData;
 
         public MetaData(MetaData xData)
         {
-            object[] t;
-
             try
             {
                 // The target container must exist before op_Assign copies into it. A null xData
                 // fails there and, like any failure here, is rethrown as a library error.
-                m_xMetaData = new bu();
+                m_xMetaData = new MetaDataHolder();
                 op_Assign(xData);
             }
-            catch (System.Exception as_v1)
+            catch (System.Exception xEx)
             {
-                t = new object[0];
-                throw RxException.Create("Error creating metadata", "Jalrono.Net.MetaData.cpp", "Jalrono::Net::MetaData::MetaData", 39, as_v1, t);
+                throw RxException.Create("Error creating metadata", "Jalrono.Net.MetaData.cpp", "Jalrono::Net::MetaData::MetaData", 39, xEx, new object[0]);
             }
         }
 
         public MetaData()
         {
-            object[] t;
-
             try
             {
-                m_xMetaData = new bu();
+                m_xMetaData = new MetaDataHolder();
             }
-            catch (System.Exception as_v1)
+            catch (System.Exception xEx)
             {
-                t = new object[0];
-                throw RxException.Create("Error creating metadata", "Jalrono.Net.MetaData.cpp", "Jalrono::Net::MetaData::MetaData", 25, as_v1, t);
+                throw RxException.Create("Error creating metadata", "Jalrono.Net.MetaData.cpp", "Jalrono::Net::MetaData::MetaData", 25, xEx, new object[0]);
             }
         }
 
@@ -52,11 +46,11 @@ namespace Jalrono.Net
         {
             // Reads the field once into a local. Nulling it afterwards means repeated Dispose
             // calls skip the inner release.
-            bu t = m_xMetaData;
+            MetaDataHolder xHolder = m_xMetaData;
 
-            if (t != null)
+            if (xHolder != null)
             {
-                ((System.IDisposable)t).Dispose();
+                xHolder.Dispose();
                 // After this, methods that call Ref on the field throw a NullReferenceException.
                 m_xMetaData = null;
             }
@@ -64,18 +58,18 @@ namespace Jalrono.Net
 
         public unsafe MetaData op_Assign(MetaData xData)
         {
-            Module1.ts(m_xMetaData.Ref(), xData.m_xMetaData.Ref());
+            Module1.CRxMetaData_Assign(m_xMetaData.Ref(), xData.m_xMetaData.Ref());
             return this;
         }
 
         public unsafe void Clear()
         {
-            Module1.tr(m_xMetaData.Ref());
+            Module1.CRxMetaData_Clear(m_xMetaData.Ref());
         }
 
         public unsafe uint GetElementCount()
         {
-            return Module1.tq(m_xMetaData.Ref());
+            return Module1.CRxMetaData_GetElementCount(m_xMetaData.Ref());
         }
 
         /// <summary>
@@ -87,9 +81,9 @@ namespace Jalrono.Net
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bDisposing)
         {
-            if (A_0)
+            if (bDisposing)
                 ReleaseMetaData();
             else
             {

@@ -1,4 +1,4 @@
-// Stand-in for the native metadata container (CRxMetaData) behind 021's MetaData: its holder Common.bu and Module1.ts/tr/tq.
+// Stand-in for the native metadata container (CRxMetaData) behind 021's MetaData: its holder Common.MetaDataHolder and Module1.CRxMetaData_Assign, _Clear and _GetElementCount.
 using System;
 using System.Collections.Generic;
 using Common;
@@ -8,7 +8,7 @@ namespace Common
 {
 	public struct CRxMetaData { }
 
-	internal sealed unsafe class bu : IDisposable
+	internal sealed unsafe class MetaDataHolder : IDisposable
 	{
 		private CRxMetaData* m_pxNative = NativeRuntime.Create<CRxMetaData>(new Dictionary<string, string>());
 
@@ -27,7 +27,7 @@ public static unsafe partial class Module1
 {
 	private static Dictionary<string, string> _MetaData(CRxMetaData* p) => (Dictionary<string, string>)NativeRuntime.Get(p);
 
-	public static void ts(CRxMetaData* pxTo, CRxMetaData* pxFrom)
+	public static void CRxMetaData_Assign(CRxMetaData* pxTo, CRxMetaData* pxFrom)
 	{
 		Dictionary<string, string> x = _MetaData(pxTo);
 		x.Clear();
@@ -35,7 +35,7 @@ public static unsafe partial class Module1
 			x[e.Key] = e.Value;
 	}
 
-	public static void tr(CRxMetaData* px) => _MetaData(px).Clear();
+	public static void CRxMetaData_Clear(CRxMetaData* px) => _MetaData(px).Clear();
 
-	public static uint tq(CRxMetaData* px) => (uint)_MetaData(px).Count;
+	public static uint CRxMetaData_GetElementCount(CRxMetaData* px) => (uint)_MetaData(px).Count;
 }
