@@ -111,8 +111,7 @@ namespace Jalrono.Net
                                                     // to float RGBA, as Rgba128Float does.
                                                     if (!SFormat.Equals(PixelFormats.Rgb128Float))
                                                     {
-                                                        object[] objArray6 = new object[] { };
-                                                        throw RxException.CreateFirst("Unsupported PixelFormat (" + Convert.ToString(SFormat) + ")", "Jalrono.Net.Conv.cpp", "Jalrono::Net::Conv::ToPixelFormat", 0x2f6, objArray6);
+                                                        throw RxException.CreateFirst("Unsupported PixelFormat (" + Convert.ToString(SFormat) + ")", "Jalrono.Net.Conv.cpp", "Jalrono::Net::Conv::ToPixelFormat", 0x2f6, new object[] { });
                                                     }
                                                     xFormat.eDataType = EDataType.Float;
                                                     xFormat.ePixelType = EPixelType.RGBA;

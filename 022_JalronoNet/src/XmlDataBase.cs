@@ -34,37 +34,31 @@ namespace Jalrono.Net {
         public void AddInstance() {
             XmlElement xmlRoot;
             XmlNode node;
-            object[] objArray1;
             try {
                 xmlRoot = this.m_xmlRoot;
                 if (xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 0x369, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 0x369, new object[0]);
                 }
                 // A new instance is a sibling, created under the same parent as the current
                 // record, and it becomes the selection. The previously selected record stays in
                 // the tree.
                 node = xmlRoot.ParentNode;
                 if (node == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 0x36f, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 0x36f, new object[0]);
                 }
                 this.CreateInParent(node);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error Adding Instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 893, exception1, objArray1);
+                throw RxException.Create("Error Adding Instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 893, exception1, new object[0]);
             }
         }
 
         protected XmlElement AddChildNode(XmlNode xmlParent, string sName) {
             XmlElement element2;
             XmlDocument mXmlDoc;
-            object[] objArray1;
             try {
                 mXmlDoc = this.m_xmlDoc;
                 if (mXmlDoc == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Document", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1054, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Document", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1054, new object[0]);
                 }
                 // Needs the shared document. The parent must belong to that same document, because
                 // AppendChild throws for a node from another document.
@@ -72,8 +66,7 @@ namespace Jalrono.Net {
                 xmlParent.AppendChild(element2);
                 return element2;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1063, exception1, objArray1);
+                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1063, exception1, new object[0]);
             }
         }
 
@@ -81,12 +74,10 @@ namespace Jalrono.Net {
             XmlElement element2;
             XmlDocument mXmlDoc;
             XmlElement element5;
-            object[] objArray1;
             try {
                 mXmlDoc = this.m_xmlDoc;
                 if (mXmlDoc == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Document", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1074, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Document", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1074, new object[0]);
                 }
                 element2 = mXmlDoc.CreateElement(sName);
                 element2.InnerText = sInnerText;
@@ -94,8 +85,7 @@ namespace Jalrono.Net {
                 element5 = element2;
                 return element5;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1084, exception1, objArray1);
+                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1084, exception1, new object[0]);
             }
         }
 
@@ -103,12 +93,10 @@ namespace Jalrono.Net {
             XmlAttribute attribute2;
             XmlDocument mXmlDoc;
             XmlNode node6;
-            object[] objArray1;
             try {
                 mXmlDoc = this.m_xmlDoc;
                 if (mXmlDoc == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Document", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddAttribute", 1095, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Document", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddAttribute", 1095, new object[0]);
                 }
                 // The attribute is created in the shared document, so xmlNode must belong to it as
                 // well.
@@ -120,22 +108,18 @@ namespace Jalrono.Net {
                 node6 = xmlNode;
                 return node6;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddAttribute", 1105, exception1, objArray1);
+                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddAttribute", 1105, exception1, new object[0]);
             }
         }
 
         public void CreateChild(XmlDataBase xmlElement) {
             XmlDocument document;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element: root element is invalid", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3d0, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element: root element is invalid", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3d0, new object[0]);
                 }
                 if (xmlElement == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element: element is invalid", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3d5, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element: element is invalid", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3d5, new object[0]);
                 }
                 document = this.m_xmlDoc;
                 // The child shares this record's document. OnNewDocument runs before the element
@@ -147,24 +131,20 @@ namespace Jalrono.Net {
                 // becomes the child's selection.
                 xmlElement.CreateInParent((XmlNode) this.m_xmlRoot);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error creating child element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3dd, exception1, objArray1);
+                throw RxException.Create("Error creating child element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3dd, exception1, new object[0]);
             }
         }
 
         public void CreateInParent(XmlDataBase xmlParent) {
-            object[] objArray1;
             try {
                 this.CreateInParent((XmlNode) xmlParent.m_xmlRoot);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error creating element in database", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1024, exception1, objArray1);
+                throw RxException.Create("Error creating element in database", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1024, exception1, new object[0]);
             }
         }
 
         public void CreateInParent(XmlNode xmlParent) {
             XmlElement element2;
-            object[] objArray1;
             try {
                 // Appends an element named RootName as the last child of the parent and makes it
                 // the selected record. m_sRootName is never assigned in this class, so a subclass
@@ -174,12 +154,10 @@ namespace Jalrono.Net {
                 // CreateElement returns an element or throws, so this guard does not normally
                 // fire.
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1037, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1037, new object[0]);
                 }
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error creating element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1042, exception1, objArray1);
+                throw RxException.Create("Error creating element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1042, exception1, new object[0]);
             }
             // Outside the try block: an exception from the OnCreate hook propagates unwrapped, and
             // the new element stays in the tree and stays selected.
@@ -190,13 +168,11 @@ namespace Jalrono.Net {
             string str;
             XmlNode node;
             XmlElement element2;
-            object[] objArray1;
             EUnit unit2;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUnit", 0x24, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUnit", 0x24, new object[0]);
                 }
                 str = "";
                 // The node at the path must exist, or a null reference is raised and wrapped. A
@@ -211,8 +187,7 @@ namespace Jalrono.Net {
                 unit2 = Unit.FromID(str);
                 return unit2;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUnit", 0x37, exception1, objArray1);
+                throw RxException.Create("Error getting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUnit", 0x37, exception1, new object[0]);
             }
         }
 
@@ -222,12 +197,10 @@ namespace Jalrono.Net {
             int num2;
             string[] strArray;
             XmlElement element2;
-            object[] objArray1;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayUInt32", 0x17f, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayUInt32", 0x17f, new object[0]);
                 }
                 // Values are separated by ';' and empty entries are skipped. For example, "1;;2;"
                 // gives {1, 2}, and empty text gives an empty array. Any non-numeric or negative
@@ -242,8 +215,7 @@ namespace Jalrono.Net {
                 }
                 return numArray;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayUInt32", 0x190, exception1, objArray1);
+                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayUInt32", 0x190, exception1, new object[0]);
             }
         }
 
@@ -253,12 +225,10 @@ namespace Jalrono.Net {
             int num2;
             string[] strArray;
             XmlElement element2;
-            object[] objArray1;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayDouble", 435, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayDouble", 435, new object[0]);
                 }
                 // Same splitting rules as the integer list. Each entry is parsed with a '.'
                 // decimal separator, so "0.5;1.25" gives {0.5, 1.25} under any thread culture.
@@ -272,20 +242,17 @@ namespace Jalrono.Net {
                 }
                 return numArray;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayDouble", 452, exception1, objArray1);
+                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayDouble", 452, exception1, new object[0]);
             }
         }
 
         protected string[] GetDataArrayString(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             string[] textArray3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayString", 487, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayString", 487, new object[0]);
                 }
                 // Split on '\n' only, keeping empty entries so the list round-trips with
                 // SetDataArrayString. For example, "a\n\nb" gives three items, and empty text
@@ -293,21 +260,18 @@ namespace Jalrono.Net {
                 textArray3 = element2.SelectSingleNode(sXPath).InnerText.Split(new string[] { "\n" }, StringSplitOptions.None);
                 return textArray3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayString", 0x1f1, exception1, objArray1);
+                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayString", 0x1f1, exception1, new object[0]);
             }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         protected bool GetDataBool(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             bool flag;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataBool", 0xc1, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataBool", 0xc1, new object[0]);
                 }
                 // Only the exact lowercase text "true" reads as true. "True", "1" or empty text
                 // all read as false.
@@ -317,21 +281,18 @@ namespace Jalrono.Net {
                     flag = false;
                 }
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataBool", 0xcf, exception1, objArray1);
+                throw RxException.Create("Error getting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataBool", 0xcf, exception1, new object[0]);
             }
             return flag;
         }
 
         protected System.Drawing.Size GetDataSize(string sXPathX, string sXPathY) {
             XmlElement element2;
-            object[] objArray1;
             System.Drawing.Size size3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSize", 0x12f, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSize", 0x12f, new object[0]);
                 }
                 // Both paths are evaluated relative to the selected record. Each node's text must
                 // be a whole number.
@@ -341,20 +302,17 @@ namespace Jalrono.Net {
                 };
                 return size3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSize", 0x13a, exception1, objArray1);
+                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSize", 0x13a, exception1, new object[0]);
             }
         }
 
         protected System.Drawing.SizeF GetDataSizeF(string sXPathX, string sXPathY) {
             XmlElement element2;
-            object[] objArray1;
             SizeF ef3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSizeF", 0x157, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSizeF", 0x157, new object[0]);
                 }
                 ef3 = new SizeF {
                     Width = Convert.ToSingle(element2.SelectSingleNode(sXPathX).InnerText, this.m_xNFI),
@@ -362,8 +320,7 @@ namespace Jalrono.Net {
                 };
                 return ef3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSizeF", 0x162, exception1, objArray1);
+                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSizeF", 0x162, exception1, new object[0]);
             }
         }
 
@@ -375,28 +332,23 @@ namespace Jalrono.Net {
             XmlDataBase base3;
             XmlNode node;
             XmlElement element2;
-            object[] objArray1;
             element2 = this.m_xmlRoot;
             if (element2 == null) {
-                objArray1 = new object[0];
-                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x291, objArray1);
+                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x291, new object[0]);
             }
             node = element2.ParentNode;
             if (node == null) {
-                objArray1 = new object[0];
-                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x297, objArray1);
+                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x297, new object[0]);
             }
             // Only the XPath evaluation is wrapped. The null-root and missing-parent checks above
             // throw their own errors unwrapped.
             try {
                 list3 = node.SelectNodes(this.m_sRootName);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a2, exception1, objArray1);
+                throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a2, exception1, new object[0]);
             }
             if (list3 == null) {
-                objArray1 = new object[0];
-                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a7, objArray1);
+                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a7, new object[0]);
             }
             num2 = list3.Count;
             // The list contains every sibling with this record's name, in document order,
@@ -423,97 +375,82 @@ namespace Jalrono.Net {
 
         protected string GetDataString(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             string str3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataString", 0x58, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataString", 0x58, new object[0]);
                 }
                 // The node at the path must exist, or the resulting null reference is wrapped and
                 // thrown. This applies to every getter and setter that takes a path.
                 str3 = element2.SelectSingleNode(sXPath).InnerText;
                 return str3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataString", 0x5f, exception1, objArray1);
+                throw RxException.Create("Error getting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataString", 0x5f, exception1, new object[0]);
             }
         }
 
         protected int GetDataInt32(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             int num3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataInt32", 0x7b, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataInt32", 0x7b, new object[0]);
                 }
                 // Integer text is parsed with the thread's current culture, unlike the
                 // floating-point getters, which force '.'.
                 num3 = Convert.ToInt32(element2.SelectSingleNode(sXPath).InnerText);
                 return num3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataInt32", 130, exception1, objArray1);
+                throw RxException.Create("Error getting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataInt32", 130, exception1, new object[0]);
             }
         }
 
         protected uint GetDataUInt32(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             uint num3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUInt32", 0x9e, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUInt32", 0x9e, new object[0]);
                 }
                 num3 = Convert.ToUInt32(element2.SelectSingleNode(sXPath).InnerText);
                 return num3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUInt32", 0xa5, exception1, objArray1);
+                throw RxException.Create("Error getting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUInt32", 0xa5, exception1, new object[0]);
             }
         }
 
         protected float GetDataSingle(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             float num3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSingle", 235, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSingle", 235, new object[0]);
                 }
                 // Parsed with '.' as the decimal separator, so "1.5" reads as 1.5 under any thread
                 // culture.
                 num3 = Convert.ToSingle(element2.SelectSingleNode(sXPath).InnerText, this.m_xNFI);
                 return num3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSingle", 0xf2, exception1, objArray1);
+                throw RxException.Create("Error getting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSingle", 0xf2, exception1, new object[0]);
             }
         }
 
         protected double GetDataDouble(string sXPath) {
             XmlElement element2;
-            object[] objArray1;
             double num3;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataDouble", 0x10d, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataDouble", 0x10d, new object[0]);
                 }
                 num3 = Convert.ToDouble(element2.SelectSingleNode(sXPath).InnerText, this.m_xNFI);
                 return num3;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error getting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataDouble", 0x114, exception1, objArray1);
+                throw RxException.Create("Error getting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataDouble", 0x114, exception1, new object[0]);
             }
         }
 
@@ -548,17 +485,14 @@ namespace Jalrono.Net {
             XmlNode node;
             XmlNodeList list2;
             XmlElement element3;
-            object[] objArray1;
             try {
                 element3 = this.m_xmlRoot;
                 if (element3 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 942, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 942, new object[0]);
                 }
                 node = element3.ParentNode;
                 if (node == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 948, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 948, new object[0]);
                 }
                 list2 = node.SelectNodes(this.m_sRootName);
                 if (list2 == null) {
@@ -570,8 +504,7 @@ namespace Jalrono.Net {
                     node.RemoveChild(child);
                 }
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error removing instances", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 964, exception1, objArray1);
+                throw RxException.Create("Error removing instances", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 964, exception1, new object[0]);
             }
             // Runs only when removal succeeded, because a wrapped exception leaves the method
             // first. It clears the root, so this object must be reselected or re-created before
@@ -581,19 +514,16 @@ namespace Jalrono.Net {
 
         public void RemoveChild(XmlDataBase xmlElement) {
             XmlElement element;
-            object[] objArray1;
             try {
                 element = this.m_xmlRoot;
                 if (element == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveChild", 0x3e8, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveChild", 0x3e8, new object[0]);
                 }
                 // The child must be a direct child of this record's element. Otherwise
                 // XmlNode.RemoveChild throws, and the exception is wrapped.
                 element.RemoveChild((XmlNode) xmlElement.m_xmlRoot);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error removing child", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveChild", 0x3ef, exception1, objArray1);
+                throw RxException.Create("Error removing child", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveChild", 0x3ef, exception1, new object[0]);
             }
             // The removed child wrapper is detached completely. Its element content and attributes
             // are cleared, then both references are dropped, so its HasRoot and IsValid report
@@ -607,25 +537,21 @@ namespace Jalrono.Net {
             XmlNode node;
             XmlElement element2;
             XmlElement nextElement = null;
-            object[] objArray1;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 906, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 906, new object[0]);
                 }
                 node = element2.ParentNode;
                 if (node == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 912, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 912, new object[0]);
                 }
                 node.RemoveChild(this.m_xmlRoot);
                 // The parent is captured before removal because the removed root no longer has a
                 // ParentNode afterwards.
                 nextElement = node.SelectSingleNode(this.m_sRootName) as XmlElement;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error removing instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 919, exception1, objArray1);
+                throw RxException.Create("Error removing instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 919, exception1, new object[0]);
             }
             // After the current record is removed, the first remaining sibling with the same name
             // becomes the selection. Setting SelectedIndex to 0 then selects that same element and
@@ -643,7 +569,6 @@ namespace Jalrono.Net {
         public void SelectAsElement(XmlNode xmlPathRoot, string sXPath) {
             XmlElement element2;
             XmlNode node;
-            object[] objArray1;
             try {
                 if (xmlPathRoot == null) {
                     this.m_xmlRoot = null;
@@ -659,40 +584,34 @@ namespace Jalrono.Net {
                         // the previous selection is kept.
                         element2 = (XmlElement) node;
                         if (element2.Name != this.m_sRootName) {
-                            objArray1 = new object[0];
-                            throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x236, objArray1);
+                            throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x236, new object[0]);
                         }
                         this.m_xmlRoot = element2;
                     }
                 }
                 this.OnNewRootSelected();
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x241, exception1, objArray1);
+                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x241, exception1, new object[0]);
             }
         }
 
         public void SelectAsElement(XmlElement xNode) {
-            object[] objArray1;
             try {
                 if (xNode == null) {
                     this.m_xmlRoot = null;
                 } else if (xNode.Name != this.m_sRootName) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x213, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x213, new object[0]);
                 } else {
                     this.m_xmlRoot = xNode;
                 }
                 this.OnNewRootSelected();
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x21d, exception1, objArray1);
+                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x21d, exception1, new object[0]);
             }
         }
 
         public void SelectInParent(XmlNode xmlPathRoot, string sParentXPath) {
             XmlNode node;
-            object[] objArray1;
             // A null starting node clears the selection, and the hook below still runs.
             if (xmlPathRoot == null) {
                 this.m_xmlRoot = null;
@@ -708,8 +627,7 @@ namespace Jalrono.Net {
                         this.m_xmlRoot = (XmlElement) node;
                     }
                 } catch (Exception exception1) {
-                    objArray1 = new object[0];
-                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x285, exception1, objArray1);
+                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x285, exception1, new object[0]);
                 }
             }
             this.OnNewRootSelected();
@@ -717,7 +635,6 @@ namespace Jalrono.Net {
 
         public void SelectInParent(XmlNode xmlParent) {
             XmlNode node2;
-            object[] objArray1;
             if (xmlParent == null) {
                 this.m_xmlRoot = null;
             } else {
@@ -726,27 +643,23 @@ namespace Jalrono.Net {
                     // instead of clearing the selection.
                     node2 = xmlParent.SelectSingleNode(this.m_sRootName);
                     if (node2 == null) {
-                        objArray1 = new object[0];
-                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 608, objArray1);
+                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 608, new object[0]);
                     }
                     this.m_xmlRoot = (XmlElement) node2;
                 } catch (Exception exception1) {
-                    objArray1 = new object[0];
-                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x267, exception1, objArray1);
+                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x267, exception1, new object[0]);
                 }
             }
             this.OnNewRootSelected();
         }
 
         public void SelectInParent(XmlDataBase xmlParent) {
-            object[] objArray1;
             try {
                 // The parent wrapper's selected element is the node searched. If the parent has no
                 // root, this record's selection is cleared.
                 this.SelectInParent((XmlNode) xmlParent.m_xmlRoot);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error selecting Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 590, exception1, objArray1);
+                throw RxException.Create("Error selecting Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 590, exception1, new object[0]);
             }
         }
 
@@ -754,17 +667,13 @@ namespace Jalrono.Net {
             XmlNode node = null;
             XmlNode node2;
             XmlElement element3;
-            object[] objArray1;
-            object[] objArray2;
             element3 = this.m_xmlRoot;
             if (element3 == null) {
-                objArray1 = new object[0];
-                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x33e, objArray1);
+                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x33e, new object[0]);
             }
             node2 = element3.ParentNode;
             if (node2 == null) {
-                objArray1 = new object[0];
-                throw RxException.CreateFirst("Invalid XML Element: parent element does not exist", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x344, objArray1);
+                throw RxException.CreateFirst("Invalid XML Element: parent element does not exist", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x344, new object[0]);
             }
             try {
                 // The find text is placed inside an XPath predicate on RootName. For example,
@@ -772,21 +681,18 @@ namespace Jalrono.Net {
                 // first match is taken.
                 node = node2.SelectSingleNode(string.Format("{0}[{1}]", this.m_sRootName, sFindString));
             } catch (Exception exception1) {
-                objArray2 = new object[0];
-                throw RxException.Create("Error selecting single node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x34e, exception1, objArray2);
+                throw RxException.Create("Error selecting single node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x34e, exception1, new object[0]);
             }
             // No match throws, and the current selection is kept.
             if (node == null) {
-                objArray2 = new object[0];
-                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x353, objArray2);
+                throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x353, new object[0]);
             }
             try {
                 // A match from this path is expected to be an element. The cast is guarded so that
                 // a failure is reported as an invalid element.
                 this.m_xmlRoot = (XmlElement) node;
             } catch (InvalidCastException exception3) {
-                objArray1 = new object[0];
-                throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x35c, exception3, objArray1);
+                throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x35c, exception3, new object[0]);
             }
             this.OnNewRootSelected();
         }
@@ -795,11 +701,9 @@ namespace Jalrono.Net {
             int num;
             string[] values;
             int num2;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayDouble", 462, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayDouble", 462, new object[0]);
                 }
                 num2 = aData.Length;
                 values = new string[num2];
@@ -815,24 +719,20 @@ namespace Jalrono.Net {
                 // empty array writes empty text.
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = string.Join(";", values);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayDouble", 476, exception1, objArray1);
+                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayDouble", 476, exception1, new object[0]);
             }
         }
 
         protected void SetDataArrayString(string sXPath, string[] aData) {
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayString", 0x1fb, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayString", 0x1fb, new object[0]);
                 }
                 // Joined with '\n', matching GetDataArrayString. For example, {"a", "b"} is stored
                 // as "a\nb".
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = string.Join("\n", aData);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayString", 0x202, exception1, objArray1);
+                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayString", 0x202, exception1, new object[0]);
             }
         }
 
@@ -840,11 +740,9 @@ namespace Jalrono.Net {
             int num;
             string[] values;
             int num2;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayUInt32", 410, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayUInt32", 410, new object[0]);
                 }
                 num2 = aData.Length;
                 values = new string[num2];
@@ -857,20 +755,17 @@ namespace Jalrono.Net {
                 // example, {1, 2} becomes "1;2".
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = string.Join(";", values);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayUInt32", 424, exception1, objArray1);
+                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayUInt32", 424, exception1, new object[0]);
             }
         }
 
         protected internal void SetDataBool(string sXPath, [MarshalAs(UnmanagedType.U1)] bool bValue) {
             string str;
             XmlElement element2;
-            object[] objArray1;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataBool", 0xd9, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataBool", 0xd9, new object[0]);
                 }
                 if (bValue) {
                     str = "true";
@@ -881,86 +776,71 @@ namespace Jalrono.Net {
                 // as true.
                 element2.SelectSingleNode(sXPath).InnerText = str;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataBool", 0xe0, exception1, objArray1);
+                throw RxException.Create("Error setting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataBool", 0xe0, exception1, new object[0]);
             }
         }
 
         protected void SetDataDouble(string sXPath, double dValue) {
             double num;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataDouble", 286, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataDouble", 286, new object[0]);
                 }
                 num = dValue;
                 // Stored with F15, for example 2.5 as "2.500000000000000", using the same '.' that
                 // GetDataDouble parses.
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString("F15", this.m_xNFI);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataDouble", 292, exception1, objArray1);
+                throw RxException.Create("Error setting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataDouble", 292, exception1, new object[0]);
             }
         }
 
         protected void SetDataInt32(string sXPath, int dValue) {
             int num;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataInt32", 140, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataInt32", 140, new object[0]);
                 }
                 num = dValue;
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString();
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataInt32", 0x93, exception1, objArray1);
+                throw RxException.Create("Error setting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataInt32", 0x93, exception1, new object[0]);
             }
         }
 
         protected void SetDataUInt32(string sXPath, uint dValue) {
             uint num;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUInt32", 175, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUInt32", 175, new object[0]);
                 }
                 num = dValue;
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString();
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUInt32", 182, exception1, objArray1);
+                throw RxException.Create("Error setting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUInt32", 182, exception1, new object[0]);
             }
         }
 
         protected void SetDataSingle(string sXPath, float dValue) {
             float num;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSingle", 0xfc, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSingle", 0xfc, new object[0]);
                 }
                 num = dValue;
                 // F7 writes a fixed 7 decimals with a '.' separator. For example, 1.5f becomes
                 // "1.5000000".
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString("F7", this.m_xNFI);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSingle", 258, exception1, objArray1);
+                throw RxException.Create("Error setting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSingle", 258, exception1, new object[0]);
             }
         }
 
         protected void SetDataSize(string sXPathX, string sXPathY, System.Drawing.Size xSize) {
             int num;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSize", 0x144, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSize", 0x144, new object[0]);
                 }
                 num = xSize.Width;
                 // Width and height are stored in two separate nodes. If the second path is
@@ -969,18 +849,15 @@ namespace Jalrono.Net {
                 num = xSize.Height;
                 this.m_xmlRoot.SelectSingleNode(sXPathY).InnerText = num.ToString();
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSize", 332, exception1, objArray1);
+                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSize", 332, exception1, new object[0]);
             }
         }
 
         protected void SetDataSizeF(string sXPathX, string sXPathY, SizeF xSize) {
             float num;
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSizeF", 364, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSizeF", 364, new object[0]);
                 }
                 num = xSize.Width;
                 // Width and height are each written with F7 and '.', for example 2.5f as
@@ -989,34 +866,28 @@ namespace Jalrono.Net {
                 num = xSize.Height;
                 this.m_xmlRoot.SelectSingleNode(sXPathY).InnerText = num.ToString("F7", this.m_xNFI);
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSizeF", 372, exception1, objArray1);
+                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSizeF", 372, exception1, new object[0]);
             }
         }
 
         protected internal void SetDataString(string sXPath, string sValue) {
-            object[] objArray1;
             try {
                 if (this.m_xmlRoot == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x69, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x69, new object[0]);
                 }
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = sValue;
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x70, exception1, objArray1);
+                throw RxException.Create("Error setting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x70, exception1, new object[0]);
             }
         }
 
         protected void SetDataUnit(string sXPath, EUnit eValue) {
             XmlNode node;
             XmlElement element2;
-            object[] objArray1;
             try {
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUnit", 0x41, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUnit", 0x41, new object[0]);
                 }
                 // Only an existing "unit" attribute is updated. When the attribute is absent,
                 // nothing is written and no error is raised.
@@ -1025,8 +896,7 @@ namespace Jalrono.Net {
                     node.InnerText = Unit.ToID(eValue);
                 }
             } catch (Exception exception1) {
-                objArray1 = new object[0];
-                throw RxException.Create("Error setting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUnit", 0x4d, exception1, objArray1);
+                throw RxException.Create("Error setting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUnit", 0x4d, exception1, new object[0]);
             }
         }
 
@@ -1035,23 +905,19 @@ namespace Jalrono.Net {
                 XmlNodeList list2;
                 XmlNode node;
                 XmlElement element3;
-                object[] objArray1;
                 element3 = this.m_xmlRoot;
                 if (element3 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::Count::get", 0x2c1, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::Count::get", 0x2c1, new object[0]);
                 }
                 node = element3.ParentNode;
                 if (node == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::Count::get", 0x2c7, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::Count::get", 0x2c7, new object[0]);
                 }
                 // Counts every sibling with this record's name under the same parent, including
                 // this one. The count needs a selected record.
                 list2 = node.SelectNodes(this.m_sRootName);
                 if (list2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::Count::get", 0x2cd, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::Count::get", 0x2cd, new object[0]);
                 }
                 return list2.Count;
             }
@@ -1098,27 +964,21 @@ namespace Jalrono.Net {
                 int num;
                 XmlNode node;
                 XmlElement element2;
-                object[] objArray1;
-                object[] objArray2;
                 element2 = this.m_xmlRoot;
                 if (element2 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 728, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 728, new object[0]);
                 }
                 node = element2.ParentNode;
                 if (node == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 734, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 734, new object[0]);
                 }
                 try {
                     list3 = node.SelectNodes(this.m_sRootName);
                 } catch (Exception exception1) {
-                    objArray2 = new object[0];
-                    throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 745, exception1, objArray2);
+                    throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 745, exception1, new object[0]);
                 }
                 if (list3 == null) {
-                    objArray1 = new object[0];
-                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 750, objArray1);
+                    throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 750, new object[0]);
                 }
                 num = list3.Count;
                 num2 = 0;
@@ -1144,9 +1004,6 @@ namespace Jalrono.Net {
                 XmlElement element;
                 XmlNodeList list2 = null;
                 XmlNode node;
-                object[] objArray1;
-                object[] objArray2;
-                object[] objArray3;
                 // A negative index never throws. It clears the selection, and the
                 // OnNewRootSelected hook below still runs with no root.
                 if (value < 0) {
@@ -1157,29 +1014,24 @@ namespace Jalrono.Net {
                     // the next non-negative value throws here.
                     element = this.m_xmlRoot;
                     if (element == null) {
-                        objArray1 = new object[0];
-                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x30e, objArray1);
+                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x30e, new object[0]);
                     }
                     node = element.ParentNode;
                     if (node == null) {
-                        objArray2 = new object[0];
-                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x314, objArray2);
+                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x314, new object[0]);
                     }
                     try {
                         list2 = node.SelectNodes(this.m_sRootName);
                     } catch (Exception exception1) {
-                        objArray2 = new object[0];
-                        throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x31f, exception1, objArray2);
+                        throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x31f, exception1, new object[0]);
                     }
                     if (list2 == null) {
-                        objArray3 = new object[0];
-                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x324, objArray3);
+                        throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x324, new object[0]);
                     }
                     // The index must be below the sibling count. For example, with 3 records, 0 to
                     // 2 select the first to third, and 3 throws.
                     if (value >= list2.Count) {
-                        objArray3 = new object[0];
-                        throw RxException.CreateFirst("", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 809, objArray3);
+                        throw RxException.CreateFirst("", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 809, new object[0]);
                     }
                     try {
                         // SelectNodes with a plain name only returns elements, so the cast is
@@ -1187,8 +1039,7 @@ namespace Jalrono.Net {
                         // an invalid element.
                         this.m_xmlRoot = (XmlElement) list2[value];
                     } catch (InvalidCastException exception3) {
-                        objArray1 = new object[0];
-                        throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 818, exception3, objArray1);
+                        throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 818, exception3, new object[0]);
                     }
                 }
                 this.OnNewRootSelected();

@@ -222,8 +222,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(_GetLastError("Error setting view mouse events"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableViewMouseEvents", 0x12a, e, objArray1);
+			throw RxException.Create(_GetLastError("Error setting view mouse events"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableViewMouseEvents", 0x12a, e, new object[0x0]);
 		}
 	}
 
@@ -244,8 +243,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(_GetLastError("Error setting view error events"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableViewErrorEvents", 0x140, e, objArray1);
+			throw RxException.Create(_GetLastError("Error setting view error events"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableViewErrorEvents", 0x140, e, new object[0x0]);
 		}
 	}
 
@@ -257,8 +255,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(_GetLastError("Error on EnableDrawing"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableDrawing", 0xfd, e, objArray1);
+			throw RxException.Create(_GetLastError("Error on EnableDrawing"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableDrawing", 0xfd, e, new object[0x0]);
 		}
 	}
 
@@ -270,8 +267,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(_GetLastError("Error on EnableDrawing"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableDrawing", 0xf0, e, objArray1);
+			throw RxException.Create(_GetLastError("Error on EnableDrawing"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::EnableDrawing", 0xf0, e, new object[0x0]);
 		}
 	}
 
@@ -297,8 +293,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(_GetLastError("PauseDrawing"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::PauseDrawing", 0x114, e, objArray1);
+			throw RxException.Create(_GetLastError("PauseDrawing"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::PauseDrawing", 0x114, e, new object[0x0]);
 		}
 	}
 
@@ -322,8 +317,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create("Error loading script", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::LoadScript", 0xa4, e, objArray1);
+			throw RxException.Create("Error loading script", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::LoadScript", 0xa4, e, new object[0x0]);
 		}
 	}
 
@@ -354,8 +348,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create("Error getting script output", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::GetScriptOutput", 0x4a6, e, objArray1);
+			throw RxException.Create("Error getting script output", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::GetScriptOutput", 0x4a6, e, new object[0x0]);
 		}
 	}
 
@@ -369,8 +362,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create("Error getting string variable", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::GetVarString", 0x4f0, e, objArray1);
+			throw RxException.Create("Error getting string variable", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::GetVarString", 0x4f0, e, new object[0x0]);
 		}
 	}
 
@@ -383,8 +375,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(("Error setting float variable '" + sVarName) + "'", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::SetVarNumber", 0x5d1, e, objArray1);
+			throw RxException.Create(("Error setting float variable '" + sVarName) + "'", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::SetVarNumber", 0x5d1, e, new object[0x0]);
 		}
 	}
 
@@ -406,8 +397,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(("Error setting bool variable '" + sVarName) + "'", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::SetVarNumber", 0x5b3, e, objArray1);
+			throw RxException.Create(("Error setting bool variable '" + sVarName) + "'", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::SetVarNumber", 0x5b3, e, new object[0x0]);
 		}
 	}
 
@@ -639,8 +629,7 @@ public partial class ViewCtrl : UserControl
 			}
 			catch (Exception e1)
 			{
-				object[] objArray1 = new object[0x0];
-				throw RxException.Create("Error on mouse enter event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnMouseEnter", 0x2cd, e1, objArray1);
+				throw RxException.Create("Error on mouse enter event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnMouseEnter", 0x2cd, e1, new object[0x0]);
 			}
 		}
 		finally
@@ -660,8 +649,7 @@ public partial class ViewCtrl : UserControl
 			}
 			catch (Exception e1)
 			{
-				object[] objArray1 = new object[0x0];
-				throw RxException.Create("Error on mouse leave event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnMouseLeave", 0x2e0, e1, objArray1);
+				throw RxException.Create("Error on mouse leave event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnMouseLeave", 0x2e0, e1, new object[0x0]);
 			}
 		}
 		finally
@@ -683,8 +671,7 @@ public partial class ViewCtrl : UserControl
 			}
 			catch (Exception e1)
 			{
-				object[] objArray1 = new object[0x0];
-				throw RxException.Create("Error on got focus event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnGotFocus", 0x2f3, e1, objArray1);
+				throw RxException.Create("Error on got focus event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnGotFocus", 0x2f3, e1, new object[0x0]);
 			}
 		}
 		finally
@@ -704,8 +691,7 @@ public partial class ViewCtrl : UserControl
 			}
 			catch (Exception e1)
 			{
-				object[] objArray1 = new object[0x0];
-				throw RxException.Create("Error on lost focus event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnLostFocus", 0x306, e1, objArray1);
+				throw RxException.Create("Error on lost focus event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnLostFocus", 0x306, e1, new object[0x0]);
 			}
 		}
 		finally
@@ -723,8 +709,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e1)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create(this._GetLastError("Error handling OnEnabledChanged event"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnEnabledChanged", 0x1f2, e1, objArray1);
+			throw RxException.Create(this._GetLastError("Error handling OnEnabledChanged event"), "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnEnabledChanged", 0x1f2, e1, new object[0x0]);
 		}
 	}
 
@@ -742,8 +727,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e1)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create("Error handling OnResize event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnResize", 0x1d3, e1, objArray1);
+			throw RxException.Create("Error handling OnResize event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnResize", 0x1d3, e1, new object[0x0]);
 		}
 	}
 
@@ -758,8 +742,7 @@ public partial class ViewCtrl : UserControl
 		}
 		catch (Exception e1)
 		{
-			object[] objArray1 = new object[0x0];
-			throw RxException.Create("Error handling OnParentChanged event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnParentChanged", 0x1e4, e1, objArray1);
+			throw RxException.Create("Error handling OnParentChanged event", "ViewCtrl.cpp", "CLUViz::Net::ViewCtrl::OnParentChanged", 0x1e4, e1, new object[0x0]);
 		}
 	}
 
