@@ -323,8 +323,8 @@ public partial class ViewCtrl : UserControl
 
 	public string GetScriptOutput()
 	{
-		bool flag1;
-		return this.GetScriptOutput(out flag1);
+		bool bIsError;
+		return this.GetScriptOutput(out bIsError);
 	}
 
 	public void GetScriptOutput(out string[] asText, out bool bIsError)
@@ -333,12 +333,12 @@ public partial class ViewCtrl : UserControl
 		{
 			asText = null;
 			string[] @asSplit;
-			string text1 = this.GetScriptOutput(out bIsError);
-			string[] textArray2 = new string[1];
-			textArray2[0] = "\n";
+			string sOutput = this.GetScriptOutput(out bIsError);
+			string[] asSeparator = new string[1];
+			asSeparator[0] = "\n";
 			// Empty lines are dropped, so blank output yields a zero-length array rather than
 			// null.
-			@asSplit = text1.Split(textArray2, StringSplitOptions.RemoveEmptyEntries);
+			@asSplit = sOutput.Split(asSeparator, StringSplitOptions.RemoveEmptyEntries);
 			int @iSplitLength = @asSplit.Length;
 			Array.Resize<string>(ref asText, @iSplitLength);
 			for (int @i = 0; (@i < @iSplitLength); @i++)
