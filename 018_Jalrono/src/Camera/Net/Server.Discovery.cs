@@ -154,7 +154,7 @@ namespace Jalrono.Camera.Net
 			return iCreatedCount;
 		}
 
-		private void od()
+		private void _Release()
 		{
 			ReleaseDevices();
 			m_xStatusCallback = null;

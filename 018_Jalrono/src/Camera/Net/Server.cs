@@ -356,9 +356,9 @@ namespace Jalrono.Camera.Net
     protected virtual void Dispose(bool bManaged)
     {
         if (bManaged)
-            od();
+            _Release();
         else
-            od();
+            _Release();
     }
     public void Dispose()
     {
@@ -369,7 +369,7 @@ namespace Jalrono.Camera.Net
     #region Release
     private void _Destroy()
     {
-        od();
+        _Release();
     }
     #endregion
   }
