@@ -171,7 +171,7 @@ namespace Jalrono.Camera.Net
 
         #region Private Variables
 		private Jalrono.Net.StatusMessageHandler m_xStatusMessageHandler = null;
-        private Jalrono.Net.an m_xStatusCallback;
+        private Jalrono.Net.NativeCallbackBridge m_xStatusCallback;
         private Jalrono.Net.NativeStatusMessageHandler m_xNativeDelegate;
 		private List<DeviceDLL> m_lDeviceDriverCams = new List<DeviceDLL>(0);
         private List<DeviceDLL> m_lDeviceDriverGrab = new List<DeviceDLL>(0);

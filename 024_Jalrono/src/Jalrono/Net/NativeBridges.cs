@@ -9,7 +9,7 @@ namespace Jalrono.Net
     /// <summary>
     /// Holds the native particle tracking object and releases it on Dispose.
     /// </summary>
-    public unsafe class ej : IDisposable
+    public unsafe class ParticleTrackingHolder : IDisposable
     {
         protected CParticleTracking* m_pxNative;
 
@@ -26,7 +26,7 @@ namespace Jalrono.Net
             GC.SuppressFinalize(this);
         }
 
-        ~ej()
+        ~ParticleTrackingHolder()
         {
             Dispose(false);
         }
@@ -36,7 +36,7 @@ namespace Jalrono.Net
     /// Bridges one native callback to its managed handlers. The native delegate is kept alive while
     /// its function pointer is handed out.
     /// </summary>
-    public abstract class an : IDisposable
+    public abstract class NativeCallbackBridge : IDisposable
     {
         protected readonly List<Delegate> m_xHandlers = new List<Delegate>();
 
@@ -86,7 +86,7 @@ namespace Jalrono.Net
 
 namespace Jalrono.LFR.Net
 {
-    public unsafe class NativeProgressDelegate : an
+    public unsafe class NativeProgressDelegate : NativeCallbackBridge
     {
         protected override Delegate CreateNative() => new NativeProgressReportHandler(_OnNative);
 
@@ -98,7 +98,7 @@ namespace Jalrono.LFR.Net
         }
     }
 
-    public unsafe class NativeFailReportDelegate : an
+    public unsafe class NativeFailReportDelegate : NativeCallbackBridge
     {
         protected override Delegate CreateNative() => new NativeFailReportHandler(_OnNative);
 
@@ -110,7 +110,7 @@ namespace Jalrono.LFR.Net
         }
     }
 
-    public unsafe class NativeExceptionDelegate : an
+    public unsafe class NativeExceptionDelegate : NativeCallbackBridge
     {
         protected override Delegate CreateNative() => new NativeExceptionHandler(_OnNative);
 

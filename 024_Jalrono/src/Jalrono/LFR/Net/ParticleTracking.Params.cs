@@ -6,7 +6,7 @@ using Jalrono.Net;
 
 namespace Jalrono.LFR.Net
 {
-	public partial class ParticleTracking : ej
+	public partial class ParticleTracking : ParticleTrackingHolder
 	{
 		private readonly NativeProgressDelegate m_xCallbackProgress;
 
