@@ -47,8 +47,8 @@ namespace Jalrono.Net {
                     throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 0x36f, new object[0]);
                 }
                 this.CreateInParent(node);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error Adding Instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 893, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error Adding Instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddInstance", 893, xEx, new object[0]);
             }
         }
 
@@ -65,8 +65,8 @@ namespace Jalrono.Net {
                 element2 = mXmlDoc.CreateElement(sName);
                 xmlParent.AppendChild(element2);
                 return element2;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1063, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1063, xEx, new object[0]);
             }
         }
 
@@ -84,8 +84,8 @@ namespace Jalrono.Net {
                 xmlParent.AppendChild(element2);
                 element5 = element2;
                 return element5;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1084, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddChildNode", 1084, xEx, new object[0]);
             }
         }
 
@@ -107,8 +107,8 @@ namespace Jalrono.Net {
                 xmlNode.Attributes.Append(attribute2);
                 node6 = xmlNode;
                 return node6;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddAttribute", 1105, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error adding child node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::AddAttribute", 1105, xEx, new object[0]);
             }
         }
 
@@ -130,16 +130,16 @@ namespace Jalrono.Net {
                 // The new child element is appended as the last child of this record's element and
                 // becomes the child's selection.
                 xmlElement.CreateInParent((XmlNode) this.m_xmlRoot);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error creating child element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3dd, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error creating child element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateChild", 0x3dd, xEx, new object[0]);
             }
         }
 
         public void CreateInParent(XmlDataBase xmlParent) {
             try {
                 this.CreateInParent((XmlNode) xmlParent.m_xmlRoot);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error creating element in database", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1024, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error creating element in database", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1024, xEx, new object[0]);
             }
         }
 
@@ -156,8 +156,8 @@ namespace Jalrono.Net {
                 if (element2 == null) {
                     throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1037, new object[0]);
                 }
-            } catch (Exception exception1) {
-                throw RxException.Create("Error creating element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1042, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error creating element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::CreateInParent", 1042, xEx, new object[0]);
             }
             // Outside the try block: an exception from the OnCreate hook propagates unwrapped, and
             // the new element stays in the tree and stays selected.
@@ -186,8 +186,8 @@ namespace Jalrono.Net {
                 }
                 unit2 = Unit.FromID(str);
                 return unit2;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUnit", 0x37, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUnit", 0x37, xEx, new object[0]);
             }
         }
 
@@ -214,8 +214,8 @@ namespace Jalrono.Net {
                     num++;
                 }
                 return numArray;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayUInt32", 0x190, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayUInt32", 0x190, xEx, new object[0]);
             }
         }
 
@@ -241,8 +241,8 @@ namespace Jalrono.Net {
                     num++;
                 }
                 return numArray;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayDouble", 452, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayDouble", 452, xEx, new object[0]);
             }
         }
 
@@ -259,8 +259,8 @@ namespace Jalrono.Net {
                 // gives one empty string, not an empty array.
                 textArray3 = element2.SelectSingleNode(sXPath).InnerText.Split(new string[] { "\n" }, StringSplitOptions.None);
                 return textArray3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayString", 0x1f1, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataArrayString", 0x1f1, xEx, new object[0]);
             }
         }
 
@@ -280,8 +280,8 @@ namespace Jalrono.Net {
                 } else {
                     flag = false;
                 }
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataBool", 0xcf, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataBool", 0xcf, xEx, new object[0]);
             }
             return flag;
         }
@@ -301,8 +301,8 @@ namespace Jalrono.Net {
                     Height = Convert.ToInt32(this.m_xmlRoot.SelectSingleNode(sXPathY).InnerText)
                 };
                 return size3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSize", 0x13a, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSize", 0x13a, xEx, new object[0]);
             }
         }
 
@@ -319,8 +319,8 @@ namespace Jalrono.Net {
                     Height = Convert.ToSingle(this.m_xmlRoot.SelectSingleNode(sXPathY).InnerText, this.m_xNFI)
                 };
                 return ef3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSizeF", 0x162, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSizeF", 0x162, xEx, new object[0]);
             }
         }
 
@@ -344,8 +344,8 @@ namespace Jalrono.Net {
             // throw their own errors unwrapped.
             try {
                 list3 = node.SelectNodes(this.m_sRootName);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a2, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a2, xEx, new object[0]);
             }
             if (list3 == null) {
                 throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetElementList", 0x2a7, new object[0]);
@@ -385,8 +385,8 @@ namespace Jalrono.Net {
                 // thrown. This applies to every getter and setter that takes a path.
                 str3 = element2.SelectSingleNode(sXPath).InnerText;
                 return str3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataString", 0x5f, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataString", 0x5f, xEx, new object[0]);
             }
         }
 
@@ -402,8 +402,8 @@ namespace Jalrono.Net {
                 // floating-point getters, which force '.'.
                 num3 = Convert.ToInt32(element2.SelectSingleNode(sXPath).InnerText);
                 return num3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataInt32", 130, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataInt32", 130, xEx, new object[0]);
             }
         }
 
@@ -417,8 +417,8 @@ namespace Jalrono.Net {
                 }
                 num3 = Convert.ToUInt32(element2.SelectSingleNode(sXPath).InnerText);
                 return num3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUInt32", 0xa5, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataUInt32", 0xa5, xEx, new object[0]);
             }
         }
 
@@ -434,8 +434,8 @@ namespace Jalrono.Net {
                 // culture.
                 num3 = Convert.ToSingle(element2.SelectSingleNode(sXPath).InnerText, this.m_xNFI);
                 return num3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSingle", 0xf2, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataSingle", 0xf2, xEx, new object[0]);
             }
         }
 
@@ -449,8 +449,8 @@ namespace Jalrono.Net {
                 }
                 num3 = Convert.ToDouble(element2.SelectSingleNode(sXPath).InnerText, this.m_xNFI);
                 return num3;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error getting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataDouble", 0x114, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error getting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::GetDataDouble", 0x114, xEx, new object[0]);
             }
         }
 
@@ -503,8 +503,8 @@ namespace Jalrono.Net {
                 foreach (XmlNode child in list2) {
                     node.RemoveChild(child);
                 }
-            } catch (Exception exception1) {
-                throw RxException.Create("Error removing instances", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 964, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error removing instances", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveAllInstances", 964, xEx, new object[0]);
             }
             // Runs only when removal succeeded, because a wrapped exception leaves the method
             // first. It clears the root, so this object must be reselected or re-created before
@@ -522,8 +522,8 @@ namespace Jalrono.Net {
                 // The child must be a direct child of this record's element. Otherwise
                 // XmlNode.RemoveChild throws, and the exception is wrapped.
                 element.RemoveChild((XmlNode) xmlElement.m_xmlRoot);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error removing child", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveChild", 0x3ef, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error removing child", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveChild", 0x3ef, xEx, new object[0]);
             }
             // The removed child wrapper is detached completely. Its element content and attributes
             // are cleared, then both references are dropped, so its HasRoot and IsValid report
@@ -550,8 +550,8 @@ namespace Jalrono.Net {
                 // The parent is captured before removal because the removed root no longer has a
                 // ParentNode afterwards.
                 nextElement = node.SelectSingleNode(this.m_sRootName) as XmlElement;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error removing instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 919, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error removing instance", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::RemoveInstance", 919, xEx, new object[0]);
             }
             // After the current record is removed, the first remaining sibling with the same name
             // becomes the selection. Setting SelectedIndex to 0 then selects that same element and
@@ -590,8 +590,8 @@ namespace Jalrono.Net {
                     }
                 }
                 this.OnNewRootSelected();
-            } catch (Exception exception1) {
-                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x241, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x241, xEx, new object[0]);
             }
         }
 
@@ -605,8 +605,8 @@ namespace Jalrono.Net {
                     this.m_xmlRoot = xNode;
                 }
                 this.OnNewRootSelected();
-            } catch (Exception exception1) {
-                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x21d, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error selecting element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectAsElement", 0x21d, xEx, new object[0]);
             }
         }
 
@@ -626,8 +626,8 @@ namespace Jalrono.Net {
                     } else {
                         this.m_xmlRoot = (XmlElement) node;
                     }
-                } catch (Exception exception1) {
-                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x285, exception1, new object[0]);
+                } catch (Exception xEx) {
+                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x285, xEx, new object[0]);
                 }
             }
             this.OnNewRootSelected();
@@ -646,8 +646,8 @@ namespace Jalrono.Net {
                         throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 608, new object[0]);
                     }
                     this.m_xmlRoot = (XmlElement) node2;
-                } catch (Exception exception1) {
-                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x267, exception1, new object[0]);
+                } catch (Exception xEx) {
+                    throw RxException.Create("Error selecting node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 0x267, xEx, new object[0]);
                 }
             }
             this.OnNewRootSelected();
@@ -658,8 +658,8 @@ namespace Jalrono.Net {
                 // The parent wrapper's selected element is the node searched. If the parent has no
                 // root, this record's selection is cleared.
                 this.SelectInParent((XmlNode) xmlParent.m_xmlRoot);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error selecting Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 590, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error selecting Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInParent", 590, xEx, new object[0]);
             }
         }
 
@@ -680,8 +680,8 @@ namespace Jalrono.Net {
                 // "@id='3'" gives "Item[@id='3']", and "2" selects the second sibling. Only the
                 // first match is taken.
                 node = node2.SelectSingleNode(string.Format("{0}[{1}]", this.m_sRootName, sFindString));
-            } catch (Exception exception1) {
-                throw RxException.Create("Error selecting single node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x34e, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error selecting single node", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x34e, xEx, new object[0]);
             }
             // No match throws, and the current selection is kept.
             if (node == null) {
@@ -691,8 +691,8 @@ namespace Jalrono.Net {
                 // A match from this path is expected to be an element. The cast is guarded so that
                 // a failure is reported as an invalid element.
                 this.m_xmlRoot = (XmlElement) node;
-            } catch (InvalidCastException exception3) {
-                throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x35c, exception3, new object[0]);
+            } catch (InvalidCastException xCastEx) {
+                throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectInstance", 0x35c, xCastEx, new object[0]);
             }
             this.OnNewRootSelected();
         }
@@ -718,8 +718,8 @@ namespace Jalrono.Net {
                 // Values are joined with ';', matching the separator the list readers split on. An
                 // empty array writes empty text.
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = string.Join(";", values);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayDouble", 476, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayDouble", 476, xEx, new object[0]);
             }
         }
 
@@ -731,8 +731,8 @@ namespace Jalrono.Net {
                 // Joined with '\n', matching GetDataArrayString. For example, {"a", "b"} is stored
                 // as "a\nb".
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = string.Join("\n", aData);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayString", 0x202, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayString", 0x202, xEx, new object[0]);
             }
         }
 
@@ -754,8 +754,8 @@ namespace Jalrono.Net {
                 // Joined with ';', matching the separator GetDataArrayUInt32 splits on. For
                 // example, {1, 2} becomes "1;2".
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = string.Join(";", values);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayUInt32", 424, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting array data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataArrayUInt32", 424, xEx, new object[0]);
             }
         }
 
@@ -775,8 +775,8 @@ namespace Jalrono.Net {
                 // Writes the lowercase "true" or "false", the only spelling GetDataBool reads back
                 // as true.
                 element2.SelectSingleNode(sXPath).InnerText = str;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataBool", 0xe0, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting bool data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataBool", 0xe0, xEx, new object[0]);
             }
         }
 
@@ -790,8 +790,8 @@ namespace Jalrono.Net {
                 // Stored with F15, for example 2.5 as "2.500000000000000", using the same '.' that
                 // GetDataDouble parses.
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString("F15", this.m_xNFI);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataDouble", 292, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting double data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataDouble", 292, xEx, new object[0]);
             }
         }
 
@@ -803,8 +803,8 @@ namespace Jalrono.Net {
                 }
                 num = dValue;
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString();
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataInt32", 0x93, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting int32 data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataInt32", 0x93, xEx, new object[0]);
             }
         }
 
@@ -816,8 +816,8 @@ namespace Jalrono.Net {
                 }
                 num = dValue;
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString();
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUInt32", 182, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting unsigned int data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUInt32", 182, xEx, new object[0]);
             }
         }
 
@@ -831,8 +831,8 @@ namespace Jalrono.Net {
                 // F7 writes a fixed 7 decimals with a '.' separator. For example, 1.5f becomes
                 // "1.5000000".
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = num.ToString("F7", this.m_xNFI);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSingle", 258, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting single-precision data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSingle", 258, xEx, new object[0]);
             }
         }
 
@@ -848,8 +848,8 @@ namespace Jalrono.Net {
                 this.m_xmlRoot.SelectSingleNode(sXPathX).InnerText = num.ToString();
                 num = xSize.Height;
                 this.m_xmlRoot.SelectSingleNode(sXPathY).InnerText = num.ToString();
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSize", 332, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSize", 332, xEx, new object[0]);
             }
         }
 
@@ -865,8 +865,8 @@ namespace Jalrono.Net {
                 this.m_xmlRoot.SelectSingleNode(sXPathX).InnerText = num.ToString("F7", this.m_xNFI);
                 num = xSize.Height;
                 this.m_xmlRoot.SelectSingleNode(sXPathY).InnerText = num.ToString("F7", this.m_xNFI);
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSizeF", 372, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting size data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataSizeF", 372, xEx, new object[0]);
             }
         }
 
@@ -876,8 +876,8 @@ namespace Jalrono.Net {
                     throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x69, new object[0]);
                 }
                 this.m_xmlRoot.SelectSingleNode(sXPath).InnerText = sValue;
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x70, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting string data", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataString", 0x70, xEx, new object[0]);
             }
         }
 
@@ -895,8 +895,8 @@ namespace Jalrono.Net {
                 if (node != null) {
                     node.InnerText = Unit.ToID(eValue);
                 }
-            } catch (Exception exception1) {
-                throw RxException.Create("Error setting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUnit", 0x4d, exception1, new object[0]);
+            } catch (Exception xEx) {
+                throw RxException.Create("Error setting data unit", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SetDataUnit", 0x4d, xEx, new object[0]);
             }
         }
 
@@ -974,8 +974,8 @@ namespace Jalrono.Net {
                 }
                 try {
                     list3 = node.SelectNodes(this.m_sRootName);
-                } catch (Exception exception1) {
-                    throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 745, exception1, new object[0]);
+                } catch (Exception xEx) {
+                    throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 745, xEx, new object[0]);
                 }
                 if (list3 == null) {
                     throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::get", 750, new object[0]);
@@ -1022,8 +1022,8 @@ namespace Jalrono.Net {
                     }
                     try {
                         list2 = node.SelectNodes(this.m_sRootName);
-                    } catch (Exception exception1) {
-                        throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x31f, exception1, new object[0]);
+                    } catch (Exception xEx) {
+                        throw RxException.Create("Error selecting nodes", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x31f, xEx, new object[0]);
                     }
                     if (list2 == null) {
                         throw RxException.CreateFirst("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 0x324, new object[0]);
@@ -1038,8 +1038,8 @@ namespace Jalrono.Net {
                         // expected to succeed. It is guarded only so that a failure is reported as
                         // an invalid element.
                         this.m_xmlRoot = (XmlElement) list2[value];
-                    } catch (InvalidCastException exception3) {
-                        throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 818, exception3, new object[0]);
+                    } catch (InvalidCastException xCastEx) {
+                        throw RxException.Create("Invalid XML Element", "Jalrono.Net.XmlDataBase.cpp", "Jalrono::Net::XmlDataBase::SelectedIndex::set", 818, xCastEx, new object[0]);
                     }
                 }
                 this.OnNewRootSelected();
