@@ -72,8 +72,8 @@ namespace Jalrono.Net.GUI
         // at y+18 plus a standard-size icon.
         this.ItemHeight = 40;
         this.DoubleBuffered = true;
-        // Starts with an empty collection, so the Count check in OnDrawItem works without a null
-        // test until a caller assigns null.
+        // Starts with an empty collection; OnDrawItem also draws items while the collection is
+        // null, its declared default.
         this.ItemsDescriptions = new StringCollection();
       }
       catch (Exception)
