@@ -52,7 +52,7 @@ namespace Jalrono.Net
 		/// <summary>
 		/// propagated xml document to child items
 		/// </summary>
-		protected override void OnNewDocument()
+		protected internal override void OnNewDocument()
 		{
 			// The child event shares this log's XmlDocument, so nodes it creates belong to the
 			// same document and can be appended.
