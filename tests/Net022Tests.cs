@@ -212,6 +212,9 @@ namespace Jalrono.Tests
 			xStep.BeginInit(); xStep.Max = 5; xStep.StepSize = 1; xStep.EndInit();
 			Assert.Equal(1, iChanged);
 			Assert.Equal(5m, ((IDecimalRangeConstraintParameter)xStep.Copy()).Max);
+			xStep.StepSize = -1;
+			Assert.Equal(2.3m, xStep.MakeValid(2.3m));
+			Assert.DoesNotContain("step", xStep.GetReport(7.5m));
 			Assert.Equal(-3m, new DecimalRangeConstraint(-3, 3).MakeValid(-7m));
 			Assert.Equal(42, new NoConstraint<int>().Copy().MakeValid(42));
 		}

@@ -63,7 +63,7 @@ namespace Jalrono.Net {
                 sReport += base.GetReport(decValue) + "'\n";
             }
 
-            if(decValue % m_decStep != decimal.Zero) {
+            if(m_decStep != decimal.MinusOne && decValue % m_decStep != decimal.Zero) {
                 sReport += "Value '" + decValue.ToString() + "' doesn't match a valid step '" + m_decStep.ToString() +
                            "' between minimum '" + base.Min.ToString() + "' and maximum '" + base.Max.ToString() + "'\n";
             }
@@ -73,6 +73,11 @@ namespace Jalrono.Net {
 
         public override decimal MakeValid(decimal decValue) {
             var decFormat = base.MakeValid(decValue);
+
+            // A step size of minus one means no step, as in IsValid.
+            if(m_decStep == decimal.MinusOne) {
+                return decFormat;
+            }
 
             decimal decFactor = decimal.One / m_decStep;
 
