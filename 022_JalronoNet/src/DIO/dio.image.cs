@@ -208,6 +208,9 @@ namespace Jalrono.Net.DIO
 
 			// Only the first frame is read, even from multi-frame GIF or TIFF files.
 			BitmapSource bitmapsource = decoder.Frames[0];
+			// Palette frames, as every GIF gives, have no Net::Image format and are expanded to Bgra32.
+			if(bitmapsource.Palette != null)
+				bitmapsource = new FormatConvertedBitmap(bitmapsource, System.Windows.Media.PixelFormats.Bgra32, null, 0);
 
 			if(bitmapsource.PixelWidth > 0 && bitmapsource.PixelHeight > 0) {
 

@@ -221,6 +221,11 @@ namespace Jalrono.NET.DIO
 			}
 
 			BitmapSource source = DecodeImageFile(sFilename);
+			// Palette frames, as every GIF gives, have no Jalrono::NET format and are expanded to Bgra32.
+			if(source.Palette != null)
+			{
+				source = new FormatConvertedBitmap(source, PixelFormats.Bgra32, null, 0);
+			}
 
 			// On every error path the decoded source is disposed before throwing.
 			if(source.PixelWidth <= 0 || source.PixelHeight <= 0)
