@@ -499,8 +499,9 @@ namespace Jalrono.Net {
                     return;
                 }
                 // Every sibling with this record's name is removed, including the currently
-                // selected one.
-                foreach (XmlNode child in list2) {
+                // selected one. The nodes are taken out of the list first, which may read them
+                // while the loop runs.
+                foreach (XmlNode child in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<XmlNode>(list2))) {
                     node.RemoveChild(child);
                 }
             } catch (Exception xEx) {

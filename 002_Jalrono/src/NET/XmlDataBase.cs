@@ -432,9 +432,9 @@ namespace Jalrono.NET
 			XmlNodeList xmlNodeList = xmlParent.SelectNodes(m_sRootName);
 			if(xmlNodeList == null) return true;		// do nothing since there is nothing to remove
 
-			// The list comes from SelectNodes, so removing nodes while iterating over it does not
-			// skip any elements.
-			foreach(XmlNode xmlNode in xmlNodeList)
+			// SelectNodes may read its nodes while the loop runs, so they are taken out first;
+			// removing one would otherwise end the walk over its siblings.
+			foreach(XmlNode xmlNode in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<XmlNode>(xmlNodeList)))
 			{
 				xmlParent.RemoveChild(xmlNode);
 			}
